@@ -878,7 +878,7 @@ namespace ATW_System
 						if (li_Buf == 0) {
 							uc.IncreasePGB();
 							// 比較
-							li_Buf = clsFTP.Compare_MD5File(1);
+							li_Buf = clsFTP.Compare_MD5File(2);
 							if (li_Buf == 0) {
 								uc.IncreasePGB();
 								// DLL機能

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using C1.C1Report;
 
 using ClsSTC_GLB;
-using Cood = ATW_System.CoordinateINI_Module; 
 
 namespace ATW_System
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Common;
 using ClsSTC_GLB;
 
 namespace ATW_System

@@ -1118,5 +1118,16 @@ namespace ATW_System
 			}
 			return dt;
 		}
+	
+
+		#region "書込み"
+		private const string cs_Todo = "The MDB_Access writers are filled by the database issue.";
+
+		public void Del_D_Controllers(string ps_CntrllrID) { throw new NotImplementedException(cs_Todo); }
+		public void UpIns_D_Controllers(DataTable pdt_Controllers) { throw new NotImplementedException(cs_Todo); }
+		public void Del_T_HP_AddCCapa() { throw new NotImplementedException(cs_Todo); }
+		public void Ins_Preference() { throw new NotImplementedException(cs_Todo); }
+		public void Ins_T_Temperature_Detail(DataRow pdr_Temp, string ps_DayOfWeek, double pd_Hours, int[] pi_Kinds) { throw new NotImplementedException(cs_Todo); }
+		#endregion
 	}
 }

@@ -13,7 +13,7 @@ namespace ATW_System
     /// Wraps one shared OLE DB connection to the Jet database. The query methods open it on demand
     /// and leave it open until MDB_Close is called.
     /// </summary>
-    public class MDB_Access
+    public partial class MDB_Access
     {
 
         /// <summary>

@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using STC_GLB = ClsSTC_GLB.STC_GLB;
 using System.Text;
-using C1.Win.C1Report;
 
 namespace ATW_System
 {
