@@ -1118,7 +1118,6 @@ namespace ATW_System
 			}
 			return dt;
 		}
-	
 
 		#region "書込み"
 		private const string cs_Todo = "The MDB_Access writers are filled by the database issue.";
