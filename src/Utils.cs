@@ -110,7 +110,7 @@ namespace ATW_System
         #region "メッセージ"
         public static void ShowExceptionMessage(Exception ex)
         {
-            MessageBox.Show(ex.Message, Properties.Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            ShowErrorMessage(ex.Message);
         }
 
         public static void ShowErrorMessage(ErrorMessageType pe_Type, string[] ps_Args)
