@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
 
 namespace ATW_System
 {
@@ -1120,13 +1122,94 @@ namespace ATW_System
 		}
 
 		#region "書込み"
-		private const string cs_Todo = "The MDB_Access writers are filled by the database issue.";
+		/// <summary>
+		/// Runs an insert, update or delete whose values are bound to its '?' marks in order.
+		/// Returns the affected row count, or -1 as executeQuery does.
+		/// </summary>
+		private int executeQuery(string ps_Sql, params object[] po_Values)
+		{
+			int li_ret = 0;
+			try
+			{
+				if (cnnect == null || cnnect.State.ToString() != "Open")
+				{
+					li_ret = MDB_Open();
+				}
+				if (li_ret == 0)
+				{
+					using (OleDbCommand ld_Cmd = new OleDbCommand(ps_Sql, cnnect))
+					{
+						foreach (object lo_Val in po_Values)
+						{
+							ld_Cmd.Parameters.AddWithValue("?", lo_Val);
+						}
+						li_ret = ld_Cmd.ExecuteNonQuery();
+					}
+				}
+			}
+			catch(Exception ex)
+			{
+				this.SubMessageOut(1, "executeQuery Err[" + ex.Message + "] : " + ps_Sql);
+				li_ret = -1;
+			}
+			return li_ret;
+		}
 
-		public void Del_D_Controllers(string ps_CntrllrID) { throw new NotImplementedException(cs_Todo); }
-		public void UpIns_D_Controllers(DataTable pdt_Controllers) { throw new NotImplementedException(cs_Todo); }
-		public void Del_T_HP_AddCCapa() { throw new NotImplementedException(cs_Todo); }
-		public void Ins_Preference() { throw new NotImplementedException(cs_Todo); }
-		public void Ins_T_Temperature_Detail(DataRow pdr_Temp, string ps_DayOfWeek, double pd_Hours, int[] pi_Kinds) { throw new NotImplementedException(cs_Todo); }
+		public void Del_D_Controllers(string ps_CntrllrID)
+		{
+			this.executeQuery("DELETE FROM D_Controllers WHERE CntrllrID = ?", ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_CntrllrID));
+		}
+
+		/// <summary>
+		/// Updates the count of each controller already stored and inserts the others.
+		/// </summary>
+		public void UpIns_D_Controllers(DataTable pdt_Controllers)
+		{
+			foreach(DataRow row in pdt_Controllers.Rows)
+			{
+				int li_ID = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, row["CntrllrID"].ToString());
+				int li_Nos = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, row["CntrllrNos"].ToString());
+				if(this.executeQuery("UPDATE D_Controllers SET CntrllrNos = ? WHERE CntrllrID = ?", li_Nos, li_ID) == 0)
+				{
+					this.executeQuery("INSERT INTO D_Controllers (CntrllrID, CntrllrNos) VALUES (?, ?)", li_ID, li_Nos);
+				}
+			}
+		}
+
+		public void Del_T_HP_AddCCapa()
+		{
+			this.executeQuery("DELETE FROM T_HP_AddCCapa");
+		}
+
+		/// <summary>
+		/// Stores the current preferences (Utils._dtPrefernce) as the Preference row xIndex 1.
+		/// </summary>
+		public void Ins_Preference()
+		{
+			DataRow ldr_Pref = Utils._dtPrefernce.Rows[0];
+			List<string> ls_Cols = new List<string>();
+			List<object> lo_Vals = new List<object>();
+			foreach(DataColumn col in Utils._dtPrefernce.Columns)
+			{
+				ls_Cols.Add(col.ColumnName);
+				lo_Vals.Add(col.ColumnName == "xIndex" ? 1 : ldr_Pref[col]);
+			}
+			this.executeQuery("DELETE FROM Preference WHERE xIndex = 1");
+			this.executeQuery("INSERT INTO Preference (" + string.Join(", ", ls_Cols) + ") VALUES ("
+				+ string.Join(", ", ls_Cols.ConvertAll(c => "?")) + ")", lo_Vals.ToArray());
+		}
+
+		/// <summary>
+		/// Adds one detail row: an M_Temperature row's bin on one weekday, the hours it has on
+		/// that weekday and the tariff, heat-pump and night-setback kinds of its hour.
+		/// </summary>
+		public void Ins_T_Temperature_Detail(DataRow pdr_Temp, string ps_DayOfWeek, double pd_Hours, int[] pi_Kinds)
+		{
+			this.executeQuery("INSERT INTO T_Temperature_Detail (Country_Code, Town_Code, Month, Hour, subHour, Temperature, DayOfWeek, AddHour, "
+				+ "HiLow_Kind_1, HiLow_Kind_2, HiLow_Kind_3) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+				pdr_Temp["Country_Code"], pdr_Temp["Town_Code"], pdr_Temp["Month"], pdr_Temp["Hour"], pdr_Temp["subHour"],
+				pdr_Temp["Temperature"], ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_DayOfWeek), pd_Hours, pi_Kinds[0], pi_Kinds[1], pi_Kinds[2]);
+		}
 		#endregion
 	}
 }
