@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.OleDb;
 
 namespace ATW_System
 {
@@ -1122,39 +1121,6 @@ namespace ATW_System
 		}
 
 		#region "書込み"
-		/// <summary>
-		/// Runs an insert, update or delete whose values are bound to its '?' marks in order.
-		/// Returns the affected row count, or -1 as executeQuery does.
-		/// </summary>
-		private int executeQuery(string ps_Sql, params object[] po_Values)
-		{
-			int li_ret = 0;
-			try
-			{
-				if (cnnect == null || cnnect.State.ToString() != "Open")
-				{
-					li_ret = MDB_Open();
-				}
-				if (li_ret == 0)
-				{
-					using (OleDbCommand ld_Cmd = new OleDbCommand(ps_Sql, cnnect))
-					{
-						foreach (object lo_Val in po_Values)
-						{
-							ld_Cmd.Parameters.AddWithValue("?", lo_Val);
-						}
-						li_ret = ld_Cmd.ExecuteNonQuery();
-					}
-				}
-			}
-			catch(Exception ex)
-			{
-				this.SubMessageOut(1, "executeQuery Err[" + ex.Message + "] : " + ps_Sql);
-				li_ret = -1;
-			}
-			return li_ret;
-		}
-
 		public void Del_D_Controllers(string ps_CntrllrID)
 		{
 			this.executeQuery("DELETE FROM D_Controllers WHERE CntrllrID = ?", ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_CntrllrID));

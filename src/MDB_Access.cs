@@ -207,7 +207,7 @@ namespace ATW_System
         /// Creat     :
         /// Comment   : Selectクエリ以外をするメソッドのPublic版です
         /// -----------------------------------------------------------------------------------
-        public int executeQuery(string ps_Sql)
+        public int executeQuery(string ps_Sql, params object[] po_Values)
         {
             // Returns the number of affected rows, or -1. When the connection cannot be opened,
             // the -1 from MDB_Open is passed through unchanged.
@@ -233,6 +233,11 @@ namespace ATW_System
                 {
                     //クエリを実行する
                     OleDbCommand ld_Cmd = new OleDbCommand(ps_Sql, cnnect);
+                    // New SQL passes its values here; they bind to its '?' marks in order.
+                    foreach (object lo_Val in po_Values)
+                    {
+                        ld_Cmd.Parameters.AddWithValue("?", lo_Val);
+                    }
                     // Runs the statement exactly as given. This method adds no quoting; callers
                     // build the values with StringAdd or NumberAdd.
                     li_ret = ld_Cmd.ExecuteNonQuery();
