@@ -22,7 +22,7 @@ namespace ATW_System
         public DataTable Addtional_HCapacity, Addtional_CCapacity;
         public DataTable TotalCapacity;
 
-        public ATW_Capacity() { throw new NotImplementedException(cs_Todo); }
+        public ATW_Capacity() { }
 
         public void Make_HeatingLoad_Capa() { throw new NotImplementedException(cs_Todo); }
         public void Make_CoolingLoad_Capa() { throw new NotImplementedException(cs_Todo); }

@@ -797,14 +797,14 @@ namespace ATW_System
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 34F));
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33F));
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33F));
-            this.tableLayoutPanel1.Controls.Add(this.nmTextBox6, 0, 2);
+            this.tableLayoutPanel1.Controls.Add(this.nmTextBox6, 1, 2);
             this.tableLayoutPanel1.Controls.Add(this.label13, 0, 2);
             this.tableLayoutPanel1.Controls.Add(this.label10, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.label11, 1, 0);
             this.tableLayoutPanel1.Controls.Add(this.label12, 2, 0);
             this.tableLayoutPanel1.Controls.Add(this.nmTextBox4, 1, 1);
             this.tableLayoutPanel1.Controls.Add(this.nmTextBox5, 2, 1);
-            this.tableLayoutPanel1.Controls.Add(this.nmTextBox7, 1, 2);
+            this.tableLayoutPanel1.Controls.Add(this.nmTextBox7, 2, 2);
             this.tableLayoutPanel1.Location = new System.Drawing.Point(16, 489);
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
             this.tableLayoutPanel1.RowCount = 3;

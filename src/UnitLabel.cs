@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using STC_GLB = ClsSTC_GLB.STC_GLB;
 
 namespace ATW_System
 {
@@ -8,12 +9,19 @@ namespace ATW_System
     /// </summary>
     public class UnitLabel : Label
     {
-        private const string cs_Todo = "UnitLabel is filled by the Solution screen issue.";
-
         public enm_Preference Preference { get; set; }
         public int messageSubIndex { get; set; }
-        public int reflesh { set { throw new NotImplementedException(cs_Todo); } }
 
-        public UnitLabel() { throw new NotImplementedException(cs_Todo); }
+        /// <summary>
+        /// Setting any value redraws the unit text from the preference row.
+        /// </summary>
+        public int reflesh
+        {
+            set
+            {
+                int li_Unit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[(int)Preference]].ToString());
+                Text = Utils.Get_stringUnit((int)Preference, li_Unit, messageSubIndex);
+            }
+        }
     }
 }

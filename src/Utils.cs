@@ -45,6 +45,9 @@ namespace ATW_System
         C1Chart,
         StatusStrip,
         TextBox,
+        ToolStrip,
+        HScrollBar,
+        VScrollBar,
     }
 
     public enum enm_Extension { eee, ddd, mmm, zzz }

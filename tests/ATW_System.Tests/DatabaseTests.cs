@@ -259,11 +259,12 @@ namespace ATW_System.Tests
             {
                 Label label2 = new Label { Name = "label2", Text = "x" };
                 Button button9 = new Button { Name = "button9", Text = "keep" };
-                f.Controls.Add(label2);
-                f.Controls.Add(button9);
+                Label lbl_COP = new Label { Name = "lbl_COP", Text = "no number" };
+                f.Controls.AddRange(new Control[] { label2, button9, lbl_COP });
                 CM.disp_Controls_Caption(f, 2, 1);
                 Assert.Equal("Conditioned surface", label2.Text);
                 Assert.Equal("keep", button9.Text);
+                Assert.Equal("no number", lbl_COP.Text);
                 Assert.Equal("Solution", f.Text);
             }
         }
