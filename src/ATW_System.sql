@@ -31,6 +31,8 @@ INSERT INTO M_Language VALUES
 (329, 'This combination does not meet the requirements and cannot be selected.'),
 (403, 'The update files could not be downloaded.'), (464, 'District'), (720, 'All'),
 (791, 'The update server is under maintenance.'), (796, 'The update lists could not be compared.'),
+(792, 'Update the program now? The program closes and the updater starts.'),
+(793, 'Download and install the latest databases now?'),
 (801, 'The update server could not be reached.'),
 (900, 'Please enter {0}.'), (901, '{0} was not found.'), (902, 'Enter a value from {0} to {1}.'),
 (1001, 'Germany'), (1011, 'Berlin'), (1021, 'Split'), (1022, 'Monobloc'),
