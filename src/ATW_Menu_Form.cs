@@ -21,13 +21,14 @@ namespace ATW_System
             // With no district stored the preference dialog asks for it; its database is then used
             // when it is beside the exe.
             CM.set_Prefernce_District();
+            int li_District = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["District"].ToString());
             if (CM.ExistPrefernceMdb())
-                CM.ChangeConnectMDB(STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["District"].ToString()));
+                CM.ChangeConnectMDB(li_District);
             CM.treat_decimal_Config();
             Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
             Utils._dtATWInfo = STC_GLB.mgo_Dba.Get_D_ATWInfo(1);
 
-            this.Text = Properties.Resources.APP_NAME + " - " + CM.Get_Distruct_Name(STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["District"].ToString()));
+            this.Text = Properties.Resources.APP_NAME + " - " + CM.Get_Distruct_Name(li_District);
             this.ClientSize = new Size(320, 120);
             this.StartPosition = FormStartPosition.CenterScreen;
             button1 = new Button { Name = "button1", Text = STC_GLB.mgo_Dba.Get_Language(2, 0, 1, 1), Location = new Point(60, 35), Size = new Size(200, 45) };

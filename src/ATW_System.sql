@@ -20,7 +20,7 @@ INSERT INTO M_Language VALUES
 (31, 'Outdoor unit'), (32, 'Hydraulic unit'), (33, 'Heating %HP'), (34, 'Heating %BHU'),
 (35, 'Heating energy'), (36, 'Heating cost'), (37, 'Heating design capacity'), (38, 'SCOP'),
 (39, 'Cooling %HP'), (40, 'Cooling energy'), (41, 'Cooling cost'), (42, 'Cooling design capacity'),
-(43, 'Seasonal EER'), (44, 'Suitable'), (45, 'leaving water temperature'), (46, 'Unsuitable'),
+(43, 'Seasonal EER'), (45, 'leaving water temperature'),
 (47, 'Max.'), (48, 'Conditioned surface'), (49, 'Cancel'), (50, 'Sort order'), (51, 'Preferences'),
 (52, 'Specific heat load'), (53, 'the specific heat load'),
 (112, 'The low water temperature must not be above the high one.'),
