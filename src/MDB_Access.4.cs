@@ -1147,6 +1147,27 @@ namespace ATW_System
 			this.executeQuery("DELETE FROM T_HP_AddCCapa");
 		}
 
+		public void Del_T_HP_AddCapa()
+		{
+			this.executeQuery("DELETE FROM T_HP_AddCapa");
+		}
+
+		/// <summary>
+		/// Adds one hour bin of a combination's season to T_HP_AddCapa, or to T_HP_AddCCapa for
+		/// "C": ATW_ID, Outdoor_ID, Month, Temperature, SumHour, HLoad, SumHP_Capa, SumHP_Pwr,
+		/// Sum_Htr_Capa, Sum_Htr_Hr, EnCus.
+		/// </summary>
+		public void Ins_T_HP_AddCapa(string ps_HCKind, params object[] po_Values)
+		{
+			this.executeQuery("INSERT INTO " + (ps_HCKind == "C" ? "T_HP_AddCCapa" : "T_HP_AddCapa") + " (ATW_ID, Outdoor_ID, Month, "
+				+ "Temperature, SumHour, HLoad, SumHP_Capa, SumHP_Pwr, Sum_Htr_Capa, Sum_Htr_Hr, EnCus) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", po_Values);
+		}
+
+		public void Del_T_Temperature_Detail()
+		{
+			this.executeQuery("DELETE FROM T_Temperature_Detail");
+		}
+
 		/// <summary>
 		/// Stores the current preferences (Utils._dtPrefernce) as the Preference row xIndex 1.
 		/// </summary>
