@@ -1740,12 +1740,12 @@ namespace ATW_System
                     // The combos are set in dependency order: type, then series, then power
                     // supply. Each selection fills the next combo through its SelectedIndexChanged
                     // handler.
-                    comb_Type.SelectedValue = Utils._dtATWInfo.Rows[0]["Type_ID"].ToString();
+                    comb_Type.SelectedValue = STC_GLB.Cnvrt_int(0, Utils._dtATWInfo.Rows[0]["Type_ID"].ToString());
 
                 }
                 if (STC_GLB.Cnvrt_int(0, Utils._dtATWInfo.Rows[0]["Series_ID"].ToString()) != 0)
                 {
-                    comb_Series.SelectedValue = Utils._dtATWInfo.Rows[0]["Series_ID"].ToString();
+                    comb_Series.SelectedValue = STC_GLB.Cnvrt_int(0, Utils._dtATWInfo.Rows[0]["Series_ID"].ToString());
 
                 }
 

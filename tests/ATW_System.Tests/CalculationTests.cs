@@ -149,18 +149,19 @@ namespace ATW_System.Tests
         }
 
         [Fact]
-        public void SavedProject_RerunsTheCalculationAndSelectsItsRow()
+        public void SavedProject_RestoresItsInputsRerunsTheCalculationAndSelectsItsRow()
         {
             DataRow ldr_Info = Utils._dtATWInfo.Rows[0];
-            ldr_Info["ATW_ID"] = 1; ldr_Info["Type_ID"] = 1; ldr_Info["Series_ID"] = 1; ldr_Info["PS"] = "1ph 230V";
-            ldr_Info["Surface"] = 150; ldr_Info["ReqHC"] = 4; ldr_Info["FTH_Low"] = 30; ldr_Info["FTH_High"] = 35;
+            ldr_Info["ATW_ID"] = 4; ldr_Info["Type_ID"] = 1; ldr_Info["Series_ID"] = 2; ldr_Info["PS"] = "3ph 400V";
+            ldr_Info["Surface"] = 150; ldr_Info["ReqHC"] = 9; ldr_Info["Emitter"] = 3; ldr_Info["FTH_Low"] = 45; ldr_Info["FTH_High"] = 55;
             using (Solution_Form l_Form = new Solution_Form())
             {
                 Open(l_Form);
-                Assert.Equal(2, Grid(l_Form, 1).Rows.Count);
-                Assert.Equal(1, Grid(l_Form, 1).SelectedRows[0].Cells["ATW_ID"].Value);
-                Assert.Equal(1, Utils._dtATWInfo.Rows[0]["ATW_ID"]);
-                Assert.All(Chart(l_Form, 1).Cast<DataRowView>(), r => Assert.Equal(1, r["ATW_ID"]));
+                Assert.Equal(new[] { "Split", "High temperature", "3ph 400V" },
+                    new[] { "comb_Type", "comb_Series", "comb_PS" }.Select(n => Find<ComboBox>(l_Form, n).Text));
+                Assert.Equal(4, Grid(l_Form, 1).SelectedRows[0].Cells["ATW_ID"].Value);
+                Assert.Equal(4, Utils._dtATWInfo.Rows[0]["ATW_ID"]);
+                Assert.All(Chart(l_Form, 1).Cast<DataRowView>(), r => Assert.Equal(4, r["ATW_ID"]));
             }
         }
 
