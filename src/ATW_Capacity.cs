@@ -228,7 +228,7 @@ namespace ATW_System
 
         #region "Solution table"
         /// <summary>
-        /// One row per combination from the season totals in T_HP_AddCapa / T_HP_AddCCapa: the
+        /// One row per combination from the season totals Calc_RunningLoad[_C] left: the
         /// heat pump's and the heater's share of the season's load in %, energy, cost, capacity
         /// at the design point, SCOP (heat over energy) and, in the heat-pump application, the
         /// cooling figures. NGFlg 1 marks a combination whose heat pump covers less than the
@@ -249,8 +249,6 @@ namespace ATW_System
             int li_Brand = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());
             string ls_Brand = li_Brand == 0 ? "_F" : li_Brand == 1 ? "_G" : "_X";
             double ld_MinPcnt = STC_GLB.Cnvrt_Double(Utils._dtPrefernce.Rows[0]["Min_Pcnt_HP"].ToString());
-            DataTable ldt_H = STC_GLB.mgo_Dba.Get_Total_HP_AddCapa("H", "");
-            DataTable ldt_C = STC_GLB.mgo_Dba.Get_Total_HP_AddCapa("C", "");
 
             foreach (DataRow ldr_Comb in HP_HcapaTbl.DefaultView.ToTable(true, "ATW_ID").Rows)
             {
@@ -266,7 +264,7 @@ namespace ATW_System
 
                 // Heating: the design point is the coldest row.
                 DataRow ldr_Design = HP_HcapaTbl.Select("ATW_ID = " + li_ATW_ID, "OutTemp")[0];
-                double[] ld_Sum = Set_SeasonFigures(ldr, "_H", ldt_H, li_ATW_ID, 0, (double)ldr_Design["HCapa"]);
+                double[] ld_Sum = Set_SeasonFigures(ldr, "_H", Addtional_HCapacity, li_ATW_ID, 0, (double)ldr_Design["HCapa"]);
                 ldr["BHU"] = Utils.RoundNumber(ld_Sum[1] > 0 ? ld_Sum[2] / ld_Sum[1] * 100 : 0, 1);
                 ldr["SCOP"] = Utils.RoundNumber(ld_Sum[3] > 0 ? (ld_Sum[0] + ld_Sum[2]) / ld_Sum[3] : 0, 2);
                 ldr["Ht_Load"] = ld_Sum[1];
@@ -279,7 +277,7 @@ namespace ATW_System
                     DataRow[] ldr_Cool = HP_CcapaTbl.Select("ATW_ID = " + li_ATW_ID, "OutTemp Desc");
                     if (ldr_Cool.Length > 0)
                     {
-                        ld_Sum = Set_SeasonFigures(ldr, "_C", ldt_C, li_ATW_ID, 1, (double)ldr_Cool[0]["HCapa"]);
+                        ld_Sum = Set_SeasonFigures(ldr, "_C", Addtional_CCapacity, li_ATW_ID, 1, (double)ldr_Cool[0]["HCapa"]);
                         ldr["AnEER"] = Utils.RoundNumber(ld_Sum[3] > 0 ? ld_Sum[0] / ld_Sum[3] : 0, 2);
                         lb_NG = lb_NG || (double)ldr_Cool[0]["HCapa"] < (double)ldr_Cool[0]["HLoad"];
                     }
