@@ -180,7 +180,7 @@ namespace ATW_System.Tests
                 Assert.Equal(33.0, (double)l_Load.Select("OutTemp = 0")[0]["FlowTemp"], 6);
                 DataTable l_Cool = Utils._dtCoolingLoad;
                 Assert.Equal(new object[] { 22.0, 0.0, 18.0 }, l_Cool.Rows[0].ItemArray);
-                Assert.Equal(new object[] { 33.0, 6.0, 7.0 }, l_Cool.Rows[l_Cool.Rows.Count - 1].ItemArray);
+                Assert.Equal(new object[] { 33.0, 6.0, 16.0 }, l_Cool.Rows[l_Cool.Rows.Count - 1].ItemArray);
 
                 // Unit 1 (3 kW heater) falls short at -10: the heater covers the rest up to its
                 // capacity; where the heat pump suffices it is idle.

@@ -178,6 +178,9 @@ namespace ATW_System.Tests
                 Find<RadioButton>(l_Form, "radioButton2").Checked = true;
                 Assert.True(Find<NmTextBox>(l_Form, "nmTextBox3").Enabled);
                 Assert.Equal("6.0", Find<NmTextBox>(l_Form, "nmTextBox3").Text);
+                // The series' cooling defaults fill the empty boxes inside the emitter's range.
+                foreach (NmTextBox l_Box in new[] { "nmTextBox6", "nmTextBox7" }.Select(n => Find<NmTextBox>(l_Form, n)))
+                    Assert.InRange(decimal.Parse(l_Box.Text, System.Globalization.CultureInfo.InvariantCulture), l_Box.MinValue, l_Box.MaxValue);
                 TabControl l_Tab = Find<TabControl>(l_Form, "tabControl1");
                 l_Tab.SelectedIndex = 1;
                 Assert.Equal(1, l_Tab.SelectedIndex);
