@@ -828,6 +828,7 @@ namespace ATW_System
 		public void Run_VRFFTP() {
 			Update_Form f = new Update_Form(0);
 			DialogResult ret = f.ShowDialog();
+			f.Dispose();
 			// No cancels. Any other result goes on.
 			if (ret == DialogResult.No)
 				return;
@@ -855,6 +856,7 @@ namespace ATW_System
 			uc.IncreasePGB();
 			Update_Form f = new Update_Form(1);
 			DialogResult ret = f.ShowDialog();
+			f.Dispose();
 			// Returns 1 when the user declines, 0 on success and -1 on failure. A maintenance
 			// reply from the server also returns 1.
 			if (ret == DialogResult.No)

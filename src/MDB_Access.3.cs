@@ -132,6 +132,7 @@ namespace ATW_System
                 // is the copy that is returned.
                 int ret = executeSelectQuery(strSQL, ref getDT);
                 workDT = getDT.Copy();
+                workDT.TableName = "Project";
                 releaseDataTable(ref getDT);
 
                 // Setting xIndex as the primary key lets callers use Rows.Find and merge the
@@ -143,9 +144,6 @@ namespace ATW_System
             {
                 SubMessageOut((int)LTE_Message.Level.FatalError, "Get_ProjectInfo: " + err.Message.ToString());
             }
-            // This line sits outside the try. If the query failed, workDT is still null here and
-            // this throws out to the caller.
-            workDT.TableName = "Project";
             return (workDT);
         }
 

@@ -206,12 +206,12 @@ namespace ATW_System
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
+				dt.TableName = "ATW_Info";
 			}
 			catch(Exception ex)
 			{				
 				this.SubMessageOut(1, "Get_D_ATWInfo: " + ex.Message.ToString());
 			}
-			dt.TableName = "ATW_Info";
 
 			return dt;
 		}
@@ -413,12 +413,12 @@ namespace ATW_System
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
+				dt.TableName = "D_UserOption";
 			}
 			catch(Exception ex)
 			{
 				this.SubMessageOut(1, "Get_D_UserOption: " + ex.Message.ToString());
 			}
-			dt.TableName = "D_UserOption";
 
 			return dt;
 		}
@@ -440,12 +440,12 @@ namespace ATW_System
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
+				dt.TableName = "D_UserOption";
 			}
 			catch(Exception ex)
 			{
 				this.SubMessageOut(1, "Get_D_UserOption: " + ex.Message.ToString());
 			}
-			dt.TableName = "D_UserOption";
 
 			return dt;
 		}
@@ -885,12 +885,12 @@ namespace ATW_System
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
+				dt.TableName = "D_Update";
 			}
 			catch(Exception ex)
 			{				
 				this.SubMessageOut(1, "Get_D_Update: " + ex.Message.ToString());
 			}
-			dt.TableName = "D_Update";
 
 			return dt;
 		}

@@ -232,15 +232,17 @@ namespace ATW_System
                 if (li_ret == 0)
                 {
                     //クエリを実行する
-                    OleDbCommand ld_Cmd = new OleDbCommand(ps_Sql, cnnect);
-                    // New SQL passes its values here; they bind to its '?' marks in order.
-                    foreach (object lo_Val in po_Values)
+                    using (OleDbCommand ld_Cmd = new OleDbCommand(ps_Sql, cnnect))
                     {
-                        ld_Cmd.Parameters.AddWithValue("?", lo_Val);
+                        // New SQL passes its values here; they bind to its '?' marks in order.
+                        foreach (object lo_Val in po_Values)
+                        {
+                            ld_Cmd.Parameters.AddWithValue("?", lo_Val);
+                        }
+                        // Runs the statement exactly as given. This method adds no quoting; callers
+                        // build the values with StringAdd or NumberAdd.
+                        li_ret = ld_Cmd.ExecuteNonQuery();
                     }
-                    // Runs the statement exactly as given. This method adds no quoting; callers
-                    // build the values with StringAdd or NumberAdd.
-                    li_ret = ld_Cmd.ExecuteNonQuery();
                 }
 
             }

@@ -1451,10 +1451,13 @@ namespace ATW_System
                 // The flag is cleared before the emitter handler is called directly, because that
                 // handler returns early while the flag is set.
                 wb_InitFlg = false;
-                // Applies the emitter-dependent input limits and default water temperatures once,
-                // after the saved values are shown. The default temperatures replace whatever
-                // Disp_ATWInfo put in boxes 4 to 7.
-                combo_Emitter_SelectedIndexChanged(combo_Emitter, System.EventArgs.Empty);
+                // Applies the emitter-dependent input limits once, after the saved values are shown.
+                // A new project also takes the emitter's default water temperatures; a saved one
+                // keeps the temperatures Disp_ATWInfo put in boxes 4 to 7.
+                if (STC_GLB.Cnvrt_int(0, Utils._dtATWInfo.Rows[0]["ATW_ID"].ToString()) == 0)
+                    combo_Emitter_SelectedIndexChanged(combo_Emitter, System.EventArgs.Empty);
+                else
+                    NumericTextBoxFormatatEmitterChange(gi_EmitterKind);
             }
 
             // Later activations, for example returning from a dialog, never repeat the initial
@@ -2706,11 +2709,10 @@ namespace ATW_System
             ldataSeries[1].SymbolStyle.Shape = C1.Win.C1Chart.SymbolShapeEnum.None;
 
 
-            // The cooling chart labels its axes with the standard units, while the heating chart
-            // uses the preference units.
-            int li_unit = STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[3]].ToString());
+            // Like the heating chart, the cooling chart labels its axes with the preference units.
+            int li_unit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[3]].ToString());
             c1Chart2.ChartArea.AxisX.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(127) + "(" + Utils.Get_stringUnit(3, li_unit, 0) + ")"; ;
-            li_unit = STC_GLB.Cnvrt_int(0, Utils._dtStdUnit.Rows[0][Utils._strPref[6]].ToString());
+            li_unit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[6]].ToString());
             c1Chart2.ChartArea.AxisY.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(27) + "(" + Utils.Get_stringUnit(6, li_unit, 0) + ")";
 
             c1Chart2.Legend.Visible = true;
@@ -2809,14 +2811,14 @@ namespace ATW_System
 
         /// <summary>
         /// The cooling X axis runs from the zero-load temperature up to the hottest design
-        /// temperature, rounded up. Unlike the heating chart, these bounds are not converted to
+        /// temperature, rounded up. As in the heating chart, these bounds are converted to
         /// display units.
         /// </summary>
         private void DataBind2Chart_Cool()
         {
             c1Chart2.DataSource = gdtV_Cool;
-            double ld_MaxTemp = STC_GLB.Cnvrt_Double(gs_Outside_TempMax);
-            double ld_Zerotemp = STC_GLB.Cnvrt_Double(Utils._dtPrefernce.Rows[0]["ZLC_Temp"].ToString());
+            double ld_MaxTemp = STC_GLB.Cnvrt_Double(UC.CnvertActTemperature(STC_GLB.Cnvrt_Double(gs_Outside_TempMax)));
+            double ld_Zerotemp = STC_GLB.Cnvrt_Double(UC.CnvertActTemperature(STC_GLB.Cnvrt_Double(Utils._dtPrefernce.Rows[0]["ZLC_Temp"].ToString())));
 
             c1Chart2.ChartArea.AxisX.Max = Utils.ToRoundUp(ld_MaxTemp, 0);
             c1Chart2.ChartArea.AxisX.Min = ld_Zerotemp;
@@ -3214,6 +3216,7 @@ namespace ATW_System
                 if (gs_TankID != gs_prvTankID) {
                     set_TankOptionNos(-1, gs_prvTankID);
                     set_TankOptionNos(1, gs_TankID);
+                    gs_prvTankID = gs_TankID;
                 }
                 else
                     set_TankOptionNos(1, gs_TankID);
@@ -3308,6 +3311,7 @@ namespace ATW_System
                         // 建物熱負荷
                         NumericTextBox(2).Text = ldisp_Form.Req_Capa;
                     }
+                    ldisp_Form.Dispose();
                     break;
                 case "button2":
                     System.Windows.Forms.Cursor.Current = Utils.WaitCursol(true);

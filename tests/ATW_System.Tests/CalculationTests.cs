@@ -118,6 +118,27 @@ namespace ATW_System.Tests
                 DataRow ldr_Info = Utils._dtATWInfo.Rows[0];
                 Assert.Equal(new object[] { 1, 1, 3, 6.0 }, new[] { ldr_Info["Application"], ldr_Info["DHW"], ldr_Info["TankID"], ldr_Info["ReqTC"] });
                 Assert.Equal(new[] { 1, 3, 4 }, Dba.Get_D_Controllers().Rows.Cast<DataRow>().Select(r => (int)r["CntrllrID"]).OrderBy(n => n));
+
+                // Another tank: the solar tank's option 4 goes, the standard tank's 3 stays.
+                Find<ComboBox>(l_Form, "comboTankType").SelectedValue = 1;
+                Ok(l_Form);
+                Assert.Equal(new[] { 1, 3 }, Dba.Get_D_Controllers().Rows.Cast<DataRow>().Select(r => (int)r["CntrllrID"]).OrderBy(n => n));
+            }
+        }
+
+        [Fact]
+        public void CoolingChart_FollowsThePreferenceTemperatureUnit()
+        {
+            Utils._dtPrefernce.Rows[0]["Temperature"] = 1;
+            using (Solution_Form l_Form = new Solution_Form())
+            {
+                Open(l_Form);
+                Find<RadioButton>(l_Form, "radioButton2").Checked = true;
+                Ok(l_Form, "4.0");
+                // 22 to 33 degC: the zero-load and the town's hottest temperature.
+                ChartArea l_Area = Find<C1Chart>(l_Form, "c1Chart2").ChartArea;
+                Assert.Equal(new[] { 71.6, 92.0 }, new[] { l_Area.AxisX.Min, l_Area.AxisX.Max });
+                Assert.EndsWith("(°F)", l_Area.AxisX.Text);
             }
         }
 
@@ -153,12 +174,14 @@ namespace ATW_System.Tests
         {
             DataRow ldr_Info = Utils._dtATWInfo.Rows[0];
             ldr_Info["ATW_ID"] = 4; ldr_Info["Type_ID"] = 1; ldr_Info["Series_ID"] = 2; ldr_Info["PS"] = "3ph 400V";
-            ldr_Info["Surface"] = 150; ldr_Info["ReqHC"] = 9; ldr_Info["Emitter"] = 3; ldr_Info["FTH_Low"] = 45; ldr_Info["FTH_High"] = 55;
+            ldr_Info["Surface"] = 150; ldr_Info["ReqHC"] = 9; ldr_Info["Emitter"] = 3; ldr_Info["FTH_Low"] = 48; ldr_Info["FTH_High"] = 52;
             using (Solution_Form l_Form = new Solution_Form())
             {
                 Open(l_Form);
                 Assert.Equal(new[] { "Split", "High temperature", "3ph 400V" },
                     new[] { "comb_Type", "comb_Series", "comb_PS" }.Select(n => Find<ComboBox>(l_Form, n).Text));
+                // The saved water temperatures stay; the emitter's defaults are 45 / 55.
+                Assert.Equal(new[] { "48.0", "52.0" }, new[] { "nmTextBox4", "nmTextBox5" }.Select(n => Find<NmTextBox>(l_Form, n).Text));
                 Assert.Equal(4, Grid(l_Form, 1).SelectedRows[0].Cells["ATW_ID"].Value);
                 Assert.Equal(4, Utils._dtATWInfo.Rows[0]["ATW_ID"]);
                 Assert.All(Chart(l_Form, 1).Cast<DataRowView>(), r => Assert.Equal(4, r["ATW_ID"]));
