@@ -117,12 +117,12 @@ namespace ATW_System.Tests
 
                 DataRow ldr_Info = Utils._dtATWInfo.Rows[0];
                 Assert.Equal(new object[] { 1, 1, 3, 6.0 }, new[] { ldr_Info["Application"], ldr_Info["DHW"], ldr_Info["TankID"], ldr_Info["ReqTC"] });
-                Assert.Equal(new[] { 1, 3, 4 }, Dba.Get_D_Controllers().Rows.Cast<DataRow>().Select(r => (int)r["CntrllrID"]).OrderBy(n => n));
+                Assert.Equal(new[] { 1, 3, 4 }, StoredControllers());
 
                 // Another tank: the solar tank's option 4 goes, the standard tank's 3 stays.
                 Find<ComboBox>(l_Form, "comboTankType").SelectedValue = 1;
                 Ok(l_Form);
-                Assert.Equal(new[] { 1, 3 }, Dba.Get_D_Controllers().Rows.Cast<DataRow>().Select(r => (int)r["CntrllrID"]).OrderBy(n => n));
+                Assert.Equal(new[] { 1, 3 }, StoredControllers());
             }
         }
 
@@ -165,7 +165,7 @@ namespace ATW_System.Tests
                 Assert.Equal(li_Other, Utils._dtRowTotalCapa["ATW_ID"]);
                 // Outdoor unit 1 takes controllers 1 and 3 only: stored controller 4 goes.
                 Assert.Equal(li_Other == 1 ? new[] { 1 } : new[] { 1, 4 },
-                    Dba.Get_D_Controllers().Rows.Cast<DataRow>().Select(r => (int)r["CntrllrID"]).OrderBy(n => n));
+                    StoredControllers());
             }
         }
 

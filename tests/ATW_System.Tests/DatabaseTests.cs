@@ -40,6 +40,12 @@ namespace ATW_System.Tests
             Directory.Delete(TempFolder, true);
         }
 
+        /// <summary>The stored controller IDs, in order.</summary>
+        protected int[] StoredControllers()
+        {
+            return Dba.Get_D_Controllers().Rows.Cast<DataRow>().Select(r => (int)r["CntrllrID"]).OrderBy(n => n).ToArray();
+        }
+
         protected static List<string> Values(ComboBox cmb)
         {
             return ((DataTable)cmb.DataSource).Rows.Cast<DataRow>().Select(r => r["ValueMember"].ToString()).ToList();
@@ -211,7 +217,7 @@ namespace ATW_System.Tests
             Assert.Equal("Standard/Split", da.Outdoor_Series_Type("1"));
             Assert.Equal("", da.Outdoor_Series_Type("99"));
             da.Delete_Controller_NotTatched_Outdoor("1");
-            Assert.Equal(new[] { 1 }, Dba.Get_D_Controllers().Rows.Cast<DataRow>().Select(r => (int)r["CntrllrID"]).ToArray());
+            Assert.Equal(new[] { 1 }, StoredControllers());
         }
     }
 
