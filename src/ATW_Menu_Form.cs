@@ -28,7 +28,7 @@ namespace ATW_System
             Utils._dtStdUnit = STC_GLB.mgo_Dba.Get_Default_Preference();
             Utils._dtATWInfo = STC_GLB.mgo_Dba.Get_D_ATWInfo(1);
 
-            this.Text = Properties.Resources.APP_NAME + " - " + CM.Get_Distruct_Name(li_District);
+            this.Text = Properties.Resources.APP_NAME + " - " + CM.Get_District_Name(li_District);
             this.ClientSize = new Size(320, 120);
             this.StartPosition = FormStartPosition.CenterScreen;
             button1 = new Button { Name = "button1", Text = STC_GLB.mgo_Dba.Get_Language(2, 0, 1, 1), Location = new Point(60, 35), Size = new Size(200, 45) };

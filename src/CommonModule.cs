@@ -40,7 +40,7 @@ namespace ATW_System
 		public Icon UserOptn_Icon {
 			get { return Properties.Resources.useroption; }
 		}
-		public string Get_Distruct_Name(int pi_District) {
+		public string Get_District_Name(int pi_District) {
 			string ls_Buf = "";
 			DataTable dt_Buf = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_MDBDistrict(pi_District);
 			if (dt_Buf.Rows.Count > 0)
@@ -391,9 +391,9 @@ namespace ATW_System
 			}
 			return ls_Buf;
 		}
-		public int ChangeConnectMDB(int pi_kind) {
+		public int ChangeConnectMDB(int pi_District) {
 			string ls_Buf = Path.GetFileName(ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access);
-			string ls_mdb = Get_MDBName(pi_kind);
+			string ls_mdb = Get_MDBName(pi_District);
 			// Only file names are compared. On a change, the path is switched and the connection
 			// closed so that the next access opens the new file. The input is returned unchanged.
 			if (ls_Buf != ls_mdb)
@@ -401,12 +401,12 @@ namespace ATW_System
 				ClsSTC_GLB.STC_GLB.mgo_Ini.mgs_Access = Path.Combine(Application.StartupPath, ls_mdb);
 				ClsSTC_GLB.STC_GLB.mgo_Dba.MDB_Close();
 			}
-			return pi_kind;
+			return pi_District;
 		}
-		private string Get_MDBName(int pi_Kind) {
+		private string Get_MDBName(int pi_District) {
 			// The file name is prefix + regional name + ".mdb". The index must lie within
 			// _MDBName.
-			return Utils._MDB_Prefix + Utils._MDBName[pi_Kind] + ".mdb";
+			return Utils._MDB_Prefix + Utils._MDBName[pi_District] + ".mdb";
 		}
 		public void pasteGridView(DataGridView dgv, string ClmName) {
 			string txt = Clipboard.GetText();
@@ -728,14 +728,14 @@ namespace ATW_System
 		public double Calc_UnitPrice(DataRow pdtR_Basic, string ps_Unit_Price, string Discount_Rate, string Discount_amount, string qty) {
 			int li_Rounding = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdtR_Basic["Rounding"].ToString());
 			int li_Round_Number = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, pdtR_Basic["Decimal_PointNumber"].ToString());
-			double wi_Unit = ClsSTC_GLB.STC_GLB.Cnvrt_Double(ps_Unit_Price);
-			double wi_Disc_Rate = ClsSTC_GLB.STC_GLB.Cnvrt_Double(Discount_Rate);
-			double wi_Amount = ClsSTC_GLB.STC_GLB.Cnvrt_Double(Discount_amount);
-			double wi_Qty = ClsSTC_GLB.STC_GLB.Cnvrt_Double(qty);
+			double wd_Unit = ClsSTC_GLB.STC_GLB.Cnvrt_Double(ps_Unit_Price);
+			double wd_Disc_Rate = ClsSTC_GLB.STC_GLB.Cnvrt_Double(Discount_Rate);
+			double wd_Amount = ClsSTC_GLB.STC_GLB.Cnvrt_Double(Discount_amount);
+			double wd_Qty = ClsSTC_GLB.STC_GLB.Cnvrt_Double(qty);
 			// Percent discount first, then a fixed amount off the line total, not per unit. For
 			// example, price 100, qty 3, rate 10, amount 5 gives 100*3*0.9-5 = 265. A large amount
 			// can make the result negative.
-			double wd_Total = wi_Unit * wi_Qty * (1 - wi_Disc_Rate / 100) - wi_Amount;
+			double wd_Total = wd_Unit * wd_Qty * (1 - wd_Disc_Rate / 100) - wd_Amount;
 			// Rounding 1 rounds down and 2 rounds up. Any other value, including a missing one
 			// read as 0, rounds to nearest at Decimal_PointNumber places.
 			if (li_Rounding == 1)

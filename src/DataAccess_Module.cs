@@ -30,7 +30,7 @@ namespace ATW_System
         /// Removes every stored controller that IsAvailable_Controller rejects for the given
         /// outdoor unit; if no controllers are stored, nothing is deleted.
         /// </summary>
-        public void Delete_Controller_NotTatched_Outdoor(string ps_Outdoor_ID)
+        public void Delete_Controller_NotMatched_Outdoor(string ps_Outdoor_ID)
         {
             List<string> golist_del_cntrllr_id = new List<string>();
 

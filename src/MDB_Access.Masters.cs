@@ -121,30 +121,28 @@ namespace ATW_System
 
         public DataTable Get_ProjectInfo()
         {
-            DataTable getDT = null;
             DataTable workDT = null;
+            DataTable getDT = null;
             string strSQL = "";
 
             try
             {
                 strSQL = " SELECT * FROM D_Project Where xIndex = 1";
-                // The roles are swapped in this method: getDT receives the query result and workDT
-                // is the copy that is returned.
-                int ret = executeSelectQuery(strSQL, ref getDT);
-                workDT = getDT.Copy();
-                workDT.TableName = "Project";
-                releaseDataTable(ref getDT);
+                int ret = executeSelectQuery(strSQL, ref workDT);
+                getDT = workDT.Copy();
+                getDT.TableName = "Project";
+                releaseDataTable(ref workDT);
 
                 // Setting xIndex as the primary key lets callers use Rows.Find and merge the
                 // project row by key.
-                workDT.PrimaryKey = new DataColumn[] { workDT.Columns["xIndex"] };
+                getDT.PrimaryKey = new DataColumn[] { getDT.Columns["xIndex"] };
 
             }
             catch (Exception err)
             {
                 SubMessageOut((int)LTE_Message.Level.FatalError, "Get_ProjectInfo: " + err.Message.ToString());
             }
-            return (workDT);
+            return (getDT);
         }
 
         public DataTable Get_M_BrandControl()

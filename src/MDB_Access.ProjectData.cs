@@ -138,7 +138,7 @@ namespace ATW_System
 			return dt;
 		}
 
-		public DataTable Get_HotWater_DefaultTemp(int pi_Emitter_Kindr)
+		public DataTable Get_HotWater_DefaultTemp(int pi_Emitter_Kind)
 		{
 			DataTable dt = null;
 			DataTable tempTbl = null;
@@ -149,7 +149,7 @@ namespace ATW_System
 			{
 				ls_SQL = "SELECT * FROM M_HotWater_Flow WHERE Emitter_Kind = {0}";
 
-				ls_SQL = string.Format(ls_SQL, pi_Emitter_Kindr);
+				ls_SQL = string.Format(ls_SQL, pi_Emitter_Kind);
 
 				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
 
@@ -163,7 +163,7 @@ namespace ATW_System
 			return dt;
 		}
 
-		public DataTable Get_Emitter_Info(int pi_Emitter_Kindr)
+		public DataTable Get_Emitter_Info(int pi_Emitter_Kind)
 		{
 			DataTable dt = null;
 			DataTable tempTbl = null;
@@ -175,7 +175,7 @@ namespace ATW_System
 				ls_SQL = " SELECT M_HotWater_Flow.*, M_Language.Message FROM M_HotWater_Flow";
 				ls_SQL += " LEFT JOIN M_Language ON M_HotWater_Flow.Msg_No = M_Language.Msg_No WHERE Emitter_Kind = {0}";
 
-				ls_SQL = string.Format(ls_SQL, pi_Emitter_Kindr);
+				ls_SQL = string.Format(ls_SQL, pi_Emitter_Kind);
 
 				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
 
@@ -525,9 +525,9 @@ namespace ATW_System
 
 					ls_SQL = string.Format(ls_SQL, i);
 
-					int folderChkCnt = this.executeSelectQuery(ls_SQL, ref tempTbl);						
+					int operatorCnt = this.executeSelectQuery(ls_SQL, ref tempTbl);						
 				
-					if(folderChkCnt == 0)
+					if(operatorCnt == 0)
 					{
 						ls_SQL = "Insert Into D_Operator (  xIndex, Operator, Estimation ) Values (  {0}, '', {1})";
 						// Formatting false produces the text False, which Access reads as its

@@ -67,12 +67,12 @@ namespace ATW_System
 
                 int reccnt = executeSelectQuery(SQLstr, ref Table);
 
-                foreach (DataRow tvpdtrow in Table.Rows)
+                foreach (DataRow row in Table.Rows)
                 {
-                    kind = STC_GLB.Cnvrt_int(0,tvpdtrow["Kind"].ToString());
+                    kind = STC_GLB.Cnvrt_int(0,row["Kind"].ToString());
                     if (kind > 0 && kind < 4)
                     {
-                        RetArray[kind - 1] = STC_GLB.Cnvrt_int(0, tvpdtrow[hourCol].ToString());
+                        RetArray[kind - 1] = STC_GLB.Cnvrt_int(0, row[hourCol].ToString());
                     }
                 }
                 releaseDataTable(ref Table);
@@ -87,8 +87,8 @@ namespace ATW_System
 
         public DataTable Get_DigitTable()
         {
-            DataTable RetTable = null;
             DataTable Table = null;
+            DataTable RetTable = null;
             int reccnt = 0;
             string SQLstr = "";
 
@@ -96,22 +96,22 @@ namespace ATW_System
             {
                 SQLstr = " SELECT PrefKind,  Unit_CD, xLength, DecimalDigit From M_Digit";
 
-                reccnt = executeSelectQuery(SQLstr, ref RetTable);
-                Table = RetTable.Copy();
-                releaseDataTable(ref RetTable);
+                reccnt = executeSelectQuery(SQLstr, ref Table);
+                RetTable = Table.Copy();
+                releaseDataTable(ref Table);
             }
             catch (System.Exception e)
             {
                 SubMessageOut(1, "Get_DigitTable: " + e.Message.ToString());
             }
 
-            return Table;
+            return RetTable;
         }
 
         public DataRow Get_DigitTable(enm_Preference pm_prf, int pi_Unit_CD)
         {
-            DataTable RetTable = null;
             DataTable Table = null;
+            DataTable RetTable = null;
             int reccnt = 0;
             string SQLstr = "";
             DataRow ret_row = null;
@@ -122,17 +122,17 @@ namespace ATW_System
                 SQLstr = "SELECT xLength, DecimalDigit FROM M_Digit WHERE PrefKind = {0} And Unit_CD = {1}";
                 SQLstr = string.Format(SQLstr, prf, pi_Unit_CD);
 
-                reccnt = executeSelectQuery(SQLstr, ref RetTable);
+                reccnt = executeSelectQuery(SQLstr, ref Table);
 
                 // Returns a detached row copied from the first match, or null when no row exists
                 // or the query fails.
                 if (reccnt > 0)
                 {
-                    Table = RetTable.Copy();
-                    ret_row = Table.NewRow();
-                    ret_row.ItemArray = Table.Rows[0].ItemArray;
+                    RetTable = Table.Copy();
+                    ret_row = RetTable.NewRow();
+                    ret_row.ItemArray = RetTable.Rows[0].ItemArray;
                 }
-                releaseDataTable(ref RetTable);
+                releaseDataTable(ref Table);
             }
             catch (System.Exception e)
             {
@@ -144,8 +144,8 @@ namespace ATW_System
 
         public DataTable Get_DigitTable(int pi_DispNo, int pi_GroupNO)
         {
-            DataTable RetTable = null;
             DataTable Table = null;
+            DataTable RetTable = null;
             int reccnt = 0;
             string SQLstr = "";
 
@@ -154,16 +154,16 @@ namespace ATW_System
                 SQLstr = " SELECT xIndex, Unit_CD, SubUnit_CD, MaxValue, MinValue From M_Digit_MaxMin Where DispNo = {0} And GroupNO = {1}";
                 SQLstr = string.Format(SQLstr, pi_DispNo, pi_GroupNO);
 
-                reccnt = executeSelectQuery(SQLstr, ref RetTable);
-                Table = RetTable.Copy();
-                releaseDataTable(ref RetTable);
+                reccnt = executeSelectQuery(SQLstr, ref Table);
+                RetTable = Table.Copy();
+                releaseDataTable(ref Table);
             }
             catch (System.Exception e)
             {
                 SubMessageOut(1, "Get_DigitTable: " + e.Message.ToString());
             }
 
-            return Table;
+            return RetTable;
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace ATW_System
             return ret_value;
         }
 
-        public double Get_DBTempDafaultWBT(string ps_HC_Kind, double pd_DBT)
+        public double Get_DBTempDefaultWBT(string ps_HC_Kind, double pd_DBT)
         {
             double ret_value = 0;
             DataTable Table = null;
@@ -326,14 +326,14 @@ namespace ATW_System
             }
             catch (Exception e)
             {
-                SubMessageOut(1, "Get_DBTempDafaultHumidity: " + e.Message.ToString());
+                SubMessageOut(1, "Get_DBTempDefaultWBT: " + e.Message.ToString());
                 ret_value = -999;
             }
 
             return ret_value;
         }
 
-        public double Get_WBTempDafaultDBT(string ps_HC_Kind, double pd_WBT)
+        public double Get_WBTempDefaultDBT(string ps_HC_Kind, double pd_WBT)
         {
             double ret_value = 0;
             DataTable Table = null;
@@ -366,20 +366,20 @@ namespace ATW_System
                 else return -9999;
 
                 releaseDataTable(ref Table);
-                // The axes are swapped compared with Get_DBTempDafaultWBT: wet-bulb is the input
+                // The axes are swapped compared with Get_DBTempDefaultWBT: wet-bulb is the input
                 // axis and dry-bulb is interpolated.
                 ret_value = STC_GLB.LineApproximation(WBT[0], WBT[1], DBT[0], DBT[1], pd_WBT);
             }
             catch (Exception e)
             {
-                SubMessageOut(1, "Get_WBTempDafaultDBT: " + e.Message.ToString());
+                SubMessageOut(1, "Get_WBTempDefaultDBT: " + e.Message.ToString());
                 ret_value = -999;
             }
 
             return ret_value;
         }
 
-        public DataTable Get_M_CalacityTable(string ps_TalName)
+        public DataTable Get_M_CapacityTable(string ps_TblName)
         {
             DataTable RetTable = null;
             DataTable Table = null;
@@ -389,7 +389,7 @@ namespace ATW_System
             {
                 // The table name is inserted into the query as given.
                 SQLstr = "SELECT * FROM {0}";
-                SQLstr = string.Format(SQLstr, ps_TalName);
+                SQLstr = string.Format(SQLstr, ps_TblName);
 
                 int reccnt = executeSelectQuery(SQLstr, ref Table);
                 RetTable = Table.Copy();
@@ -397,7 +397,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_M_CalacityTable: " + e.Message.ToString());
+                SubMessageOut(1, "Get_M_CapacityTable: " + e.Message.ToString());
             }
 
             return RetTable;

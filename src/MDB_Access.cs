@@ -132,9 +132,9 @@ namespace ATW_System
                     po_DtTbl.Columns.Clear();
                     po_DtTbl.Rows.Clear();
                 }
-                catch (Exception Exception)
+                catch (Exception ex)
                 {
-                    SubMessageOut(1, "DataTable initialize error[" + Exception.Message + "]");
+                    SubMessageOut(1, "DataTable initialize error[" + ex.Message + "]");
                     // If the old table cannot be reset, a new one takes its place so that the
                     // caller never gets null back.
                     po_DtTbl = null;
@@ -180,9 +180,9 @@ namespace ATW_System
                 }
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, " SelectSQL Error [" + Exception.Message + "]");
+                SubMessageOut(1, " SelectSQL Error [" + ex.Message + "]");
                 li_ret = -1;
             }
             // Runs on both success and failure. The table itself is returned to the caller and is
@@ -246,11 +246,11 @@ namespace ATW_System
                 }
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
                 // The SQL text is included in the log so that a failing statement can be seen in
                 // full.
-                SubMessageOut(1, "executeQuery Err[" + Exception.Message + "] : " + ps_Sql);
+                SubMessageOut(1, "executeQuery Err[" + ex.Message + "] : " + ps_Sql);
                 li_ret = -1;
             }
 
@@ -263,7 +263,7 @@ namespace ATW_System
 
 
         /// -----------------------------------------------------------------------------------
-        /// TitleOpen :releaseResourceo
+        /// TitleOpen :releaseResource
         /// Return		: 無し
         /// Argument  : 
         ///         引数          ：ＩＮ・ＯＵＴ
@@ -317,7 +317,7 @@ namespace ATW_System
         // -----------------------------------------------------------------------------------
 
         /// -----------------------------------------------------------------------------------
-        /// TitleOpen :releaseResourceo
+        /// TitleOpen :releaseResource
         /// Return		: 無し
         /// Argument  : 
         ///         引数          ：ＩＮ・ＯＵＴ
@@ -514,7 +514,7 @@ namespace ATW_System
         /// </summary>
         /// <param name="cmb"></param>
         /// <param name="dt"></param>
-        public void ConbBoxData(ComboBox cmb, DataTable dt)
+        public void ComboBoxData(ComboBox cmb, DataTable dt)
         {
             // The table must contain columns named ValueMember and DisplayMember. Every query in
             // this class aliases its columns to those two names for this reason.
@@ -543,9 +543,9 @@ namespace ATW_System
                 this.releaseDataTable(ref mo_Tbl);
                 ret.TableName = "Language";
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + Exception.Message.ToString());
+                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -578,9 +578,9 @@ namespace ATW_System
                 this.releaseDataTable(ref mo_Tbl);
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + Exception.Message.ToString());
+                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
                 ret = "";
             }
             //------------------------------------------------------
@@ -616,9 +616,9 @@ namespace ATW_System
                 this.releaseDataTable(ref mo_Tbl);
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + Exception.Message.ToString());
+                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
                 ret = "";
             }
             //------------------------------------------------------
@@ -653,9 +653,9 @@ namespace ATW_System
                 this.releaseDataTable(ref mo_Tbl);
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + Exception.Message.ToString());
+                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -689,9 +689,9 @@ namespace ATW_System
                 this.releaseDataTable(ref mo_Tbl);
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + Exception.Message.ToString());
+                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -720,9 +720,9 @@ namespace ATW_System
                 this.releaseDataTable(ref mo_Tbl);
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + Exception.Message.ToString());
+                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -755,9 +755,9 @@ namespace ATW_System
                 this.releaseDataTable(ref mo_Tbl);
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + Exception.Message.ToString());
+                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -787,9 +787,9 @@ namespace ATW_System
                 this.releaseDataTable(ref mo_Tbl);
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + Exception.Message.ToString());
+                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -822,9 +822,9 @@ namespace ATW_System
                 this.releaseDataTable(ref mo_Tbl);
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Get_DataGridViewIndoor: " + Exception.Message.ToString());
+                SubMessageOut(1, "Get_DataGridViewIndoor: " + ex.Message.ToString());
             }
 
 
@@ -854,9 +854,9 @@ namespace ATW_System
                 this.releaseDataTable(ref mo_Tbl);
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Get_DataGridViewIndoor: " + Exception.Message.ToString());
+                SubMessageOut(1, "Get_DataGridViewIndoor: " + ex.Message.ToString());
             }
 
 
@@ -972,14 +972,14 @@ namespace ATW_System
 
                     ///最高最低気温を取得
                     case 10:
-                        string xIndex_Month = "DispOrder";
+                        string ls_OrderBy = "DispOrder";
                         // The third parameter picks the sort order. A value of "2" sorts by Month;
                         // any other value sorts by DispOrder. This case therefore needs ps_Para to
                         // have at least three entries.
-                        if (ps_Para[2] == "2") xIndex_Month = "Month";
+                        if (ps_Para[2] == "2") ls_OrderBy = "Month";
 
                         ls_Sql = " SELECT DispOrder AS ValueMember, Month AS DisplayMember FROM M_Temp_MinMax WHERE Country_Code = {0} AND Town_Code = {1} Order BY {2}";
-                        ls_Sql = string.Format(ls_Sql, StringAdd(ps_Para[0]), StringAdd(ps_Para[1]), xIndex_Month);
+                        ls_Sql = string.Format(ls_Sql, StringAdd(ps_Para[0]), StringAdd(ps_Para[1]), ls_OrderBy);
 
                         break;
 
@@ -1042,19 +1042,19 @@ namespace ATW_System
                             }
                         }
 
-                        ConbBoxData(cmb, mo_Tbl);
+                        ComboBoxData(cmb, mo_Tbl);
                     }
                     else
                     {
                         // With zero rows the empty table is still bound, so a stale list from an
                         // earlier call is replaced.
-                        ConbBoxData(cmb,mo_Tbl);
+                        ComboBoxData(cmb,mo_Tbl);
                     }
                 }
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Make_CombBox: " + Exception.Message.ToString());
+                SubMessageOut(1, "Make_CombBox: " + ex.Message.ToString());
             }
             return;
         }
@@ -1107,7 +1107,7 @@ namespace ATW_System
                     {
                         // The list is bound only when rows exist. With zero rows the combo box
                         // keeps its previous items, and an empty list is returned.
-                        ConbBoxData(cmb,mo_Tbl);
+                        ComboBoxData(cmb,mo_Tbl);
                         foreach (DataRow row in mo_Tbl.Rows)
                         {
                             retList.Add(row["Uoption_LNo"].ToString());
@@ -1116,9 +1116,9 @@ namespace ATW_System
 
                 }
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Make_CombBox2: " + Exception.Message.ToString());
+                SubMessageOut(1, "Make_CombBox2: " + ex.Message.ToString());
             }
             return retList;
         }
@@ -1190,12 +1190,12 @@ namespace ATW_System
                     }
                 }
 
-                ConbBoxData(cmb, mo_Tbl);
+                ComboBoxData(cmb, mo_Tbl);
                 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Make_RCCombBox: " + Exception.Message.ToString());
+                SubMessageOut(1, "Make_RCCombBox: " + ex.Message.ToString());
             }
 
         }
@@ -1234,13 +1234,13 @@ namespace ATW_System
                     }
 
 
-                    ConbBoxData(cmb, mo_Tbl);
+                    ComboBoxData(cmb, mo_Tbl);
                 }
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Make_RCCombBox: " + Exception.Message.ToString());
+                SubMessageOut(1, "Make_RCCombBox: " + ex.Message.ToString());
             }
 
         }
@@ -1287,13 +1287,13 @@ namespace ATW_System
                     row["DisplayMember"] = STC_GLB.mgo_Dba.Get_Language(255);
                     mo_Tbl.Rows.InsertAt(row, 0);
 
-                    ConbBoxData(cmb, mo_Tbl);
+                    ComboBoxData(cmb, mo_Tbl);
                 }
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Make_MaterialCombBox: " + Exception.Message.ToString());
+                SubMessageOut(1, "Make_MaterialCombBox: " + ex.Message.ToString());
             }
 
         }
@@ -1347,13 +1347,13 @@ namespace ATW_System
                     row["DisplayMember"] = STC_GLB.mgo_Dba.Get_Language(720);
                     mo_Tbl.Rows.InsertAt(row, 0);
 
-                    ConbBoxData(cmb, mo_Tbl);
+                    ComboBoxData(cmb, mo_Tbl);
                 }
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Make_MaterialCombBox: " + Exception.Message.ToString());
+                SubMessageOut(1, "Make_MaterialCombBox: " + ex.Message.ToString());
             }
 
         }
@@ -1382,9 +1382,9 @@ namespace ATW_System
                 this.releaseDataTable(ref mo_Tbl);
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Default_Preference: " + Exception.Message.ToString());
+                SubMessageOut(1, "Get_Default_Preference: " + ex.Message.ToString());
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -1419,9 +1419,9 @@ namespace ATW_System
                 this.releaseDataTable(ref mo_Tbl);
 
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Preference: " + Exception.Message.ToString());
+                SubMessageOut(1, "Get_Preference: " + ex.Message.ToString());
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -1431,13 +1431,13 @@ namespace ATW_System
         }
         // -----------------------------------------------------------------------------------
         /// -----------------------------------------------------------------------------------
-        /// TitleOpen :Get_Pref_EnrgySourcese
+        /// TitleOpen :Get_Pref_EnrgySources
         /// Return		
         /// Argument  : 
         /// Creat     :
         /// Comment   : 
         /// -----------------------------------------------------------------------------------
-        public DataTable Get_Pref_EnrgySourcese(int pi_Kind)
+        public DataTable Get_Pref_EnrgySources(int pi_Kind)
         {
             DataTable ret = null;
             DataTable mo_Tbl = null;
@@ -1468,9 +1468,9 @@ namespace ATW_System
                 ret.PrimaryKey = new[] {
                          ret.Columns["Kind"]};
             }
-            catch (Exception Exception)
+            catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Pref_EnrgySourcese: " + Exception.Message.ToString());
+                SubMessageOut(1, "Get_Pref_EnrgySources: " + ex.Message.ToString());
             }
             //------------------------------------------------------
             // 処理結果返信

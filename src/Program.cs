@@ -32,14 +32,14 @@ namespace ATW_System
             Thread.GetDomain().UnhandledException += new UnhandledExceptionEventHandler(Program_UnhandledException);
 
             // handling Multiple program start
-            bool multipleRunning;
+            bool createdNew;
             // The mutex is named after the application, so every instance shares it and only the
             // first one gets ownership.
-            _mutex = new Mutex(true, Properties.Resources.APP_NAME, out multipleRunning);
+            _mutex = new Mutex(true, Properties.Resources.APP_NAME, out createdNew);
             
-            // multipleRunning is true only when this process created the mutex, so false means
+            // createdNew is true only when this process created the mutex, so false means
             // another instance already runs.
-            if (!multipleRunning)
+            if (!createdNew)
                 MessageBox.Show("A multiple running is not possible.", Properties.Resources.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Stop);
             else
             {
@@ -52,14 +52,14 @@ namespace ATW_System
         //-> Catch for exception not matched in all other case
         private static void Program_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            ExitUnknownError((Exception)e.ExceptionObject);
+            ShowUnknownError((Exception)e.ExceptionObject);
         }
         private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
         {
-            ExitUnknownError(e.Exception);
+            ShowUnknownError(e.Exception);
         }
         
-        private static void ExitUnknownError(Exception ex)
+        private static void ShowUnknownError(Exception ex)
         {
             Utils.ShowExceptionMessage(ex);
         }

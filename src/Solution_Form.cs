@@ -162,10 +162,10 @@ namespace ATW_System
             comboTankType.SelectedIndexChanged += new System.EventHandler(comboTankType_SelectedIndexChanged);
             combo_Emitter.SelectedIndexChanged += new System.EventHandler(combo_Emitter_SelectedIndexChanged);
 
-            RadioBtn(1).CheckedChanged += new System.EventHandler(RadioBtx12_CheckedChanged);
-            RadioBtn(2).CheckedChanged += new System.EventHandler(RadioBtx12_CheckedChanged);
-            RadioBtn(3).CheckedChanged += new System.EventHandler(RadioBtx34_CheckedChanged);
-            RadioBtn(4).CheckedChanged += new System.EventHandler(RadioBtx34_CheckedChanged);
+            RadioBtn(1).CheckedChanged += new System.EventHandler(RadioBtn12_CheckedChanged);
+            RadioBtn(2).CheckedChanged += new System.EventHandler(RadioBtn12_CheckedChanged);
+            RadioBtn(3).CheckedChanged += new System.EventHandler(RadioBtn34_CheckedChanged);
+            RadioBtn(4).CheckedChanged += new System.EventHandler(RadioBtn34_CheckedChanged);
 
             button1.Click += new System.EventHandler(button_Click);
             button2.Click += new System.EventHandler(button_Click);
@@ -1553,10 +1553,10 @@ namespace ATW_System
         /// </summary>
         private void Protect_DHW()
         {
-            System.Data.DataTable ldt_Work_Tank = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Type(gs_Type_ID);
-            if (ldt_Work_Tank.Rows.Count > 0)
+            System.Data.DataTable ldt_Work_Type = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Type(gs_Type_ID);
+            if (ldt_Work_Type.Rows.Count > 0)
             {
-                if (STC_GLB.Cnvrt_int(0, ldt_Work_Tank.Rows[0]["DHW"].ToString()) == 1)
+                if (STC_GLB.Cnvrt_int(0, ldt_Work_Type.Rows[0]["DHW"].ToString()) == 1)
                 {
                     radioButton4.Checked = true;
                     groupBox2.Enabled = false;
@@ -1640,11 +1640,11 @@ namespace ATW_System
         {
             if (comboTankType.SelectedIndex >= 0)
             {
-                string ls_TanTypeNo = ((DataRowView)comboTankType.SelectedItem)["ValueMember"].ToString();
+                string ls_TankTypeNo = ((DataRowView)comboTankType.SelectedItem)["ValueMember"].ToString();
 
                 // A tank is identified by type and volume together, so gs_Tank_Volume must be set
                 // first by the volume combo.
-                System.Data.DataTable ldt_Work_Tank = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Tank(ls_TanTypeNo, gs_Tank_Volume);
+                System.Data.DataTable ldt_Work_Tank = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_M_Tank(ls_TankTypeNo, gs_Tank_Volume);
                 if (ldt_Work_Tank.Rows.Count > 0)
                 {
                     gs_TankID = ldt_Work_Tank.Rows[0]["TankID"].ToString();
@@ -2063,7 +2063,7 @@ namespace ATW_System
                 Utils._dtATWInfo.Rows[0]["Hydraulic_ID"] = ltbl.Rows[0]["Hydraulic_ID"];
                 // After the outdoor unit has changed, controllers that do not belong to it are
                 // removed.
-                DA.Delete_Controller_NotTatched_Outdoor(Utils._dtATWInfo.Rows[0]["Outdoor_ID"].ToString());
+                DA.Delete_Controller_NotMatched_Outdoor(Utils._dtATWInfo.Rows[0]["Outdoor_ID"].ToString());
             }
         }
 
@@ -2161,7 +2161,7 @@ namespace ATW_System
             Utils._dtHeatingLoad = ATW.HeatingLoadTable;
         }
 
-        private void make_CoolingingLoad()
+        private void make_CoolingLoad()
         {
             ATW.Outside_TempMax = gs_Outside_TempMax;
             ATW.ReqiredCCapa = NumericTextBox(3).Text;
@@ -2610,20 +2610,20 @@ namespace ATW_System
         /// </summary>
         private void DataGridView_VisibleColumn(DataGridViewEx p_dtgView)
         {
-            bool li_Visib = checkBox1.Checked;
-            p_dtgView.Columns["HP_H"].Visible = li_Visib;
-            p_dtgView.Columns["BHU"].Visible = li_Visib;
-            p_dtgView.Columns["xEnCus_H"].Visible = li_Visib;
-            p_dtgView.Columns["EnCost_H"].Visible = li_Visib;
-            p_dtgView.Columns["xSpCap_H"].Visible = li_Visib;
-            p_dtgView.Columns["SCOP"].Visible = li_Visib;
+            bool lb_Visible = checkBox1.Checked;
+            p_dtgView.Columns["HP_H"].Visible = lb_Visible;
+            p_dtgView.Columns["BHU"].Visible = lb_Visible;
+            p_dtgView.Columns["xEnCus_H"].Visible = lb_Visible;
+            p_dtgView.Columns["EnCost_H"].Visible = lb_Visible;
+            p_dtgView.Columns["xSpCap_H"].Visible = lb_Visible;
+            p_dtgView.Columns["SCOP"].Visible = lb_Visible;
 
-            li_Visib = checkBox2.Checked;
-            p_dtgView.Columns["HP_C"].Visible = li_Visib;
-            p_dtgView.Columns["xEnCus_C"].Visible = li_Visib;
-            p_dtgView.Columns["EnCost_C"].Visible = li_Visib;
-            p_dtgView.Columns["xSpCap_C"].Visible = li_Visib;
-            p_dtgView.Columns["AnEER"].Visible = li_Visib;
+            lb_Visible = checkBox2.Checked;
+            p_dtgView.Columns["HP_C"].Visible = lb_Visible;
+            p_dtgView.Columns["xEnCus_C"].Visible = lb_Visible;
+            p_dtgView.Columns["EnCost_C"].Visible = lb_Visible;
+            p_dtgView.Columns["xSpCap_C"].Visible = lb_Visible;
+            p_dtgView.Columns["AnEER"].Visible = lb_Visible;
 
         }
 
@@ -2919,9 +2919,9 @@ namespace ATW_System
         private void NumericTextBoxFormatatTypeChange()
         {
             int li_Indr_Devices = STC_GLB.Cnvrt_int(0, gs_Series_ID);
-            int li_prvMaxVal = 3;
+            int li_GroupNo = 3;
 
-            NmTxtDigit nmTDigit = new NmTxtDigit(2, li_prvMaxVal);
+            NmTxtDigit nmTDigit = new NmTxtDigit(2, li_GroupNo);
 
             for (int i = 4; i <= 7; i++)
             {
@@ -2952,9 +2952,9 @@ namespace ATW_System
         private void NumericTextBoxFormatatEmitterChange(int pi_Emitter_Kind)
         {
             int li_Indr_Devices = pi_Emitter_Kind;
-            int li_prvMaxVal = 3;
+            int li_GroupNo = 3;
 
-            NmTxtDigit nmTDigit = new NmTxtDigit(2, li_prvMaxVal);
+            NmTxtDigit nmTDigit = new NmTxtDigit(2, li_GroupNo);
 
             for (int i = 4; i <= 7; i++)
             {
@@ -2986,7 +2986,7 @@ namespace ATW_System
         /// </summary>
         private void UnitLabel()
         {
-            enm_Preference lenm_Capacity = enm_Preference.enm_Capacity;
+            enm_Preference lenm_Preference = enm_Preference.enm_Capacity;
             int li_Sub = 0;
 
             int li_Nos = Utils.GetControlsNos(this, unitLabel1);
@@ -2996,24 +2996,24 @@ namespace ATW_System
                 {
                     //床面積
                     case 1:
-                        lenm_Capacity = enm_Preference.enm_Surface;
+                        lenm_Preference = enm_Preference.enm_Surface;
                         li_Sub = 0;
                         break;
                     //建物熱負荷
                     case 2:
                     case 3:
-                        lenm_Capacity = enm_Preference.enm_Capacity;
+                        lenm_Preference = enm_Preference.enm_Capacity;
                         li_Sub = 0;
                         break;
                     //給湯タンク容量
                     case 4:
-                        lenm_Capacity = enm_Preference.enm_Volume;
+                        lenm_Preference = enm_Preference.enm_Volume;
                         li_Sub = 0;
                         break;
                     default :
                         break;
                 }
-                this.UnitLabel(i).Preference = lenm_Capacity;
+                this.UnitLabel(i).Preference = lenm_Preference;
                 this.UnitLabel(i).messageSubIndex = li_Sub;
                 this.UnitLabel(i).reflesh = 1;
 
@@ -3135,10 +3135,10 @@ namespace ATW_System
         {
             double ld_High = 0;
             double ld_Low = 0;
-            int li_Temp = STC_GLB.Cnvrt_int(0, Utils.getNumeric(p_nmTxbox.Name));
-            if (li_Temp >= 4 && li_Temp <= 7)
+            int li_BoxNo = STC_GLB.Cnvrt_int(0, Utils.getNumeric(p_nmTxbox.Name));
+            if (li_BoxNo >= 4 && li_BoxNo <= 7)
             {
-                switch (li_Temp)
+                switch (li_BoxNo)
                 {
                     case 4:
                     case 5:
@@ -3171,7 +3171,7 @@ namespace ATW_System
         /// ATW.Application follows the radio buttons directly: 0 for heating only, 1 for heating
         /// and cooling. The cooling boxes are emptied when cooling is switched off.
         /// </summary>
-        private void RadioBtx12_CheckedChanged(object sender, EventArgs e)
+        private void RadioBtn12_CheckedChanged(object sender, EventArgs e)
         {
             if (RadioBtn(1).Checked)
             {
@@ -3189,7 +3189,7 @@ namespace ATW_System
             disp_Default_CoolingWatertemp();
         }
 
-        private void RadioBtx34_CheckedChanged(object sender, EventArgs e)
+        private void RadioBtn34_CheckedChanged(object sender, EventArgs e)
         {
             if (RadioBtn(3).Checked)
             {
@@ -3274,12 +3274,12 @@ namespace ATW_System
         /// Disabling the cooling inputs also clears them, so an empty value is what the input check
         /// and set_ATWInfo see in heating-only mode.
         /// </summary>
-        private void AblCooling_TxtBox(bool pb_Flb)
+        private void AblCooling_TxtBox(bool pb_Enable)
         {
-            NumericTextBox(3).Enabled = pb_Flb;
-            NumericTextBox(6).Enabled = pb_Flb;
-            NumericTextBox(7).Enabled = pb_Flb;
-            if (pb_Flb == false)
+            NumericTextBox(3).Enabled = pb_Enable;
+            NumericTextBox(6).Enabled = pb_Enable;
+            NumericTextBox(7).Enabled = pb_Enable;
+            if (pb_Enable == false)
             {
                 NumericTextBox(3).Text = "";
                 NumericTextBox(6).Text = "";
@@ -3356,7 +3356,7 @@ namespace ATW_System
 
                 if (RadioBtn(2).Checked)
                 {
-                    this.make_CoolingingLoad();
+                    this.make_CoolingLoad();
                     // 冷房データテーブル作成
                     this.Calc_HP_CCapacity();
                     ////冷房追加設備作成

@@ -94,7 +94,7 @@ namespace ATW_System.Tests
         public void PreferenceAndMasterQueries_ReturnTheSeedRows()
         {
             Assert.Equal("123", Utils._dtPrefernce.Rows[0]["Sort_Order"].ToString());
-            Assert.Equal(2, Dba.Get_Pref_EnrgySourcese(0).Rows.Count);
+            Assert.Equal(2, Dba.Get_Pref_EnrgySources(0).Rows.Count);
             Assert.Equal(21, Dba.Get_Pref_DayOfWeek(-1).Rows.Count);
             Assert.Equal(new[] { 1, 1, 0 }, Dba.Get_Pref_DayOfWeek("2", "11"));
             Assert.Equal(1, Dba.Get_DigitTable(enm_Preference.enm_Temperature, 1)["DecimalDigit"]);
@@ -216,7 +216,7 @@ namespace ATW_System.Tests
             Assert.Equal("Fan coil", da.Get_Emitter_Name(2));
             Assert.Equal("Standard/Split", da.Outdoor_Series_Type("1"));
             Assert.Equal("", da.Outdoor_Series_Type("99"));
-            da.Delete_Controller_NotTatched_Outdoor("1");
+            da.Delete_Controller_NotMatched_Outdoor("1");
             Assert.Equal(new[] { 1 }, StoredControllers());
         }
     }
@@ -228,8 +228,8 @@ namespace ATW_System.Tests
         [Fact]
         public void District_NameCodeAndRegionalDatabaseSwitch()
         {
-            Assert.Equal("District : Europe", CM.Get_Distruct_Name(0));
-            Assert.Equal("", CM.Get_Distruct_Name(7));
+            Assert.Equal("District : Europe", CM.Get_District_Name(0));
+            Assert.Equal("", CM.Get_District_Name(7));
             Assert.Equal("EU", CM.get_currentDistrictCD());
 
             string ls_Uk = Path.Combine(Application.StartupPath, "ATW_UK.mdb");
