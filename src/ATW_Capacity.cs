@@ -247,7 +247,7 @@ namespace ATW_System
             if (HP_HcapaTbl == null) return;
 
             int li_Brand = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString());
-            string ls_Brand = li_Brand == 0 ? "_F" : li_Brand == 1 ? "_G" : "_X";
+            string ls_Brand = li_Brand == (int)GC.iBrand.PELVITIA ? "_F" : li_Brand == (int)GC.iBrand.PELVITIA_General ? "_G" : "_X";
             double ld_MinPcnt = STC_GLB.Cnvrt_Double(Utils._dtPrefernce.Rows[0]["Min_Pcnt_HP"].ToString());
 
             foreach (DataRow ldr_Comb in HP_HcapaTbl.DefaultView.ToTable(true, "ATW_ID").Rows)

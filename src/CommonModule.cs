@@ -145,7 +145,7 @@ namespace ATW_System
 				ls_Unit = Utils.Get_stringUnit(wi_Unit1, wi_Buf, 0);
 				// Capacity-style unit 6 shows two units as "(a) (b)" or "a , b". All other kinds
 				// join them with " / ".
-				if (wi_Unit1 == 6)
+				if (wi_Unit1 == (int)enm_Preference.enm_Capacity)
 				{
 					if (wi_Unit2 > 0)
 					{
@@ -272,13 +272,13 @@ namespace ATW_System
 			if (wi_Unit1 > 0)
 			{
 				int wi_Buf = 0;
-				if (wi_Unit1 == 3)
+				if (wi_Unit1 == (int)enm_Preference.enm_Temperature)
 				{
 					wi_Buf = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, p_dtR["Temperature"].ToString());
 					ls_Unit = Utils.Get_stringUnit(wi_Unit1, wi_Buf, 0);
 					ls_Unit = "(" + ls_Unit + ")";
 				}
-				else if (wi_Unit1 == 6)
+				else if (wi_Unit1 == (int)enm_Preference.enm_Capacity)
 				{
 					wi_Buf = ClsSTC_GLB.STC_GLB.Cnvrt_int(0, p_dtR["Capacity"].ToString());
 					ls_Unit = Utils.Get_stringUnit(wi_Unit1, wi_Buf, 0);

@@ -34,7 +34,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Tank: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Tank: " + err.Message);
             }
             return (getDT);
         }
@@ -72,7 +72,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Tank: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Tank: " + err.Message);
             }
             return (ret);
         }
@@ -93,7 +93,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Tank_AddOption: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Tank_AddOption: " + err.Message);
             }
             return (getDT);
         }
@@ -114,7 +114,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_MDBDistrict: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_MDBDistrict: " + err.Message);
             }
             return (getDT);
         }
@@ -140,7 +140,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_ProjectInfo: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_ProjectInfo: " + err.Message);
             }
             return (getDT);
         }
@@ -161,7 +161,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_BrandControl: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_BrandControl: " + err.Message);
             }
             return (getDT);
         }
@@ -193,7 +193,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_HelpFile: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_HelpFile: " + err.Message);
                 retValue = "";
             }
             return (retValue);
@@ -217,7 +217,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Country: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Country: " + err.Message);
             }
             return (getDT);
         }
@@ -239,7 +239,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Country: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Country: " + err.Message);
             }
             return (getValue);
         }
@@ -260,7 +260,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Town: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Town: " + err.Message);
             }
             return (getDT);
         }
@@ -281,7 +281,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_CityName: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_CityName: " + err.Message);
             }
             return (getValue);
         }
@@ -315,7 +315,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_ControllerMS: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_ControllerMS: " + err.Message);
             }
             return (getDT);
         }
@@ -338,7 +338,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Controller_Spec: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Controller_Spec: " + err.Message);
             }
             return (getDT);
         }
@@ -360,7 +360,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "IsAvailable_Controller: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "IsAvailable_Controller: " + err.Message);
             }
             return (retValue);
         }
@@ -381,7 +381,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Controller_AddOption: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Controller_AddOption: " + err.Message);
             }
             return (getDT);
         }
@@ -401,7 +401,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Material: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Material: " + err.Message);
             }
             return (getDT);
         }
@@ -422,7 +422,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "M_CultureInfo: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "M_CultureInfo: " + err.Message);
             }
             return (getDT);
         }
@@ -443,7 +443,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Temperature: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Temperature: " + err.Message);
             }
             return (getDT);
         }
@@ -476,7 +476,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Temperature: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Temperature: " + err.Message);
             }
             return (getDT);
         }
@@ -513,7 +513,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_SumTempreture: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_SumTempreture: " + err.Message);
             }
             return (getDT);
         }
@@ -556,7 +556,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Temp_MinMax: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Temp_MinMax: " + err.Message);
             }
             return (getDT);
         }
@@ -588,7 +588,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Temp_MinMax: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Temp_MinMax: " + err.Message);
             }
             return (getValue);
         }
@@ -624,7 +624,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_MinTemp_Month: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_MinTemp_Month: " + err.Message);
             }
             return (getDT);
         }
@@ -646,7 +646,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_DayOfWeek: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_DayOfWeek: " + err.Message);
             }
             return (getDT);
         }
@@ -669,7 +669,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DaysOfMonth: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DaysOfMonth: " + err.Message);
             }
             return (getValue);
         }
@@ -698,7 +698,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DXFFilesInfo: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DXFFilesInfo: " + err.Message);
             }
             return (getDT);
         }
@@ -740,7 +740,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Uoption_Class: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Uoption_Class: " + err.Message);
             }
             return (getDT);
         }
@@ -762,7 +762,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Uoption_Class: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Uoption_Class: " + err.Message);
             }
             return (getDT);
         }
@@ -803,7 +803,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Uoption: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Uoption: " + err.Message);
             }
             return (getDT);
         }
@@ -825,7 +825,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Uoption: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Uoption: " + err.Message);
             }
             return (getDT);
         }
@@ -847,7 +847,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Uoption: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Uoption: " + err.Message);
             }
             return (getDT);
         }
@@ -871,7 +871,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_noMatch_Uoption: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_noMatch_Uoption: " + err.Message);
             }
             return (getDT);
         }
@@ -899,7 +899,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DBConfig: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DBConfig: " + err.Message);
             }
             return getValue;
         }
@@ -926,7 +926,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DXFFile_Outdoor: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DXFFile_Outdoor: " + err.Message);
             }
             return (getDT);
         }
@@ -953,7 +953,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DXFFile_Hydraulic: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DXFFile_Hydraulic: " + err.Message);
             }
             return (getDT);
         }
@@ -979,7 +979,7 @@ namespace ATW_System
             }
             catch (Exception err)
             {
-                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DXFFile_DHWTank: " + err.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DXFFile_DHWTank: " + err.Message);
             }
             return (getDT);
         }

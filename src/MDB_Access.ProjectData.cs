@@ -45,7 +45,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "get_MaterialList_Outdoor: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_MaterialList_Outdoor: " + ex.Message);
 			}
 			return dt;
 		}
@@ -77,7 +77,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "Get_MaterialList_Hydraulic: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_MaterialList_Hydraulic: " + ex.Message);
 			}
 			return dt;
 		}
@@ -107,7 +107,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_selected_Controllers: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_selected_Controllers: " + ex.Message);
 			}
 			return dt;
 		}
@@ -133,7 +133,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "get_D_Estination: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Estination: " + ex.Message);
 			}
 			return dt;
 		}
@@ -158,7 +158,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "Get_HotWater_DefaultTemp: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_HotWater_DefaultTemp: " + ex.Message);
 			}
 			return dt;
 		}
@@ -184,7 +184,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "Get_Emitter_Info: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_Emitter_Info: " + ex.Message);
 			}
 			return dt;
 		}
@@ -210,7 +210,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "Get_D_ATWInfo: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_D_ATWInfo: " + ex.Message);
 			}
 
 			return dt;
@@ -238,7 +238,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_D_Controllers: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_D_Controllers: " + ex.Message);
 			}
 			return dt;
 		}
@@ -273,7 +273,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_selected_Controllers: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_selected_Controllers: " + ex.Message);
 			}
 			return dt;
 		}
@@ -301,7 +301,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_selected_Boiler: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_selected_Boiler: " + ex.Message);
 			}
 			return dt;
 		}
@@ -344,7 +344,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_D_OutdoorIndoor: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_D_OutdoorIndoor: " + ex.Message);
 			}
 			return dt;
 		}
@@ -389,7 +389,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_D_ControllerOptions: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_D_ControllerOptions: " + ex.Message);
 			}
 			return dt;
 		}
@@ -417,7 +417,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_D_UserOption: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_D_UserOption: " + ex.Message);
 			}
 
 			return dt;
@@ -444,7 +444,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_D_UserOption: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_D_UserOption: " + ex.Message);
 			}
 
 			return dt;
@@ -473,7 +473,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "get_D_BasicInfo: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_BasicInfo: " + ex.Message);
 			}
 			return dt;
 		}
@@ -502,7 +502,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "get_D_Operator: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Operator: " + ex.Message);
 			}
 			return dt;
 		}
@@ -544,7 +544,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "get_D_Operator: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Operator: " + ex.Message);
 			}
 		}
 
@@ -569,7 +569,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "get_D_Est_Out_PWD: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Est_Out_PWD: " + ex.Message);
 			}
 			return dt;
 		}
@@ -597,7 +597,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "get_D_Est_Lock: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Est_Lock: " + ex.Message);
 			}
 			return dt;
 		}
@@ -624,7 +624,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "get_D_Est_Lock: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Est_Lock: " + ex.Message);
 			}
 			return dt;
 		}
@@ -651,7 +651,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "get_D_Est_DispInfo: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Est_DispInfo: " + ex.Message);
 			}
 			return dt;
 		}
@@ -676,7 +676,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "get_D_Est_DispInfo: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Est_DispInfo: " + ex.Message);
 			}
 			return dt;
 		}
@@ -703,7 +703,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "get_D_Est_UnitPrice: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Est_UnitPrice: " + ex.Message);
 			}
 			return dt;
 		}
@@ -727,7 +727,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "get_D_Est_UnitPrice: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Est_UnitPrice: " + ex.Message);
 			}
 			return dt;
 		}
@@ -752,7 +752,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "get_D_Est_UnitPrice: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Est_UnitPrice: " + ex.Message);
 			}
 			return dt;
 		}
@@ -784,7 +784,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "get_D_Est_UnitPrice_Export: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Est_UnitPrice_Export: " + ex.Message);
 			}
 			return dt;
 		}
@@ -811,7 +811,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "get_D_Est_Header_Footer: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Est_Header_Footer: " + ex.Message);
 			}
 			return dt;
 		}
@@ -837,7 +837,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "get_D_Estination_Exc: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Estination_Exc: " + ex.Message);
 			}
 			return dt;
 		}
@@ -865,7 +865,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "get_D_Estination_SumPrice: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "get_D_Estination_SumPrice: " + ex.Message);
 			}
 			return ldbl_sumP;
 		}
@@ -889,7 +889,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{				
-				this.SubMessageOut(1, "Get_D_Update: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_D_Update: " + ex.Message);
 			}
 
 			return dt;
@@ -913,7 +913,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_T_HP_AddCapa: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_T_HP_AddCapa: " + ex.Message);
 			}
 			return dt;
 		}
@@ -959,7 +959,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_Total_HP_AddCapa: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_Total_HP_AddCapa: " + ex.Message);
 			}
 			return dt;
 		}
@@ -991,7 +991,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_MonthlyRunningCost: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_MonthlyRunningCost: " + ex.Message);
 			}
 			return dt;
 		}
@@ -1017,7 +1017,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_T_Temperature: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_T_Temperature: " + ex.Message);
 			}
 			return dt;
 		}
@@ -1041,7 +1041,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_T_Temperature: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_T_Temperature: " + ex.Message);
 			}
 			return dt;
 		}
@@ -1066,7 +1066,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_T_LayoutMaterialList: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_T_LayoutMaterialList: " + ex.Message);
 			}
 			return dt;
 		}
@@ -1089,7 +1089,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_temperature: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_temperature: " + ex.Message);
 			}
 			return dt;
 		}
@@ -1115,7 +1115,7 @@ namespace ATW_System
 			}
 			catch(Exception ex)
 			{
-				this.SubMessageOut(1, "Get_eachMaxMin_Tempreture: " + ex.Message.ToString());
+				this.SubMessageOut((int)ClsSTC_GLB.LTE_Message.Level.FatalError, "Get_eachMaxMin_Tempreture: " + ex.Message);
 			}
 			return dt;
 		}

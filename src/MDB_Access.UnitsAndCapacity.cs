@@ -42,7 +42,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_Pref_DayOfWeek: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Pref_DayOfWeek: " + e.Message);
             }
 
             return RetTable;
@@ -79,7 +79,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_Pref_DayOfWeek: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Pref_DayOfWeek: " + e.Message);
             }
 
             return RetArray;
@@ -102,7 +102,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_DigitTable: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DigitTable: " + e.Message);
             }
 
             return RetTable;
@@ -136,7 +136,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_DigitTable: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DigitTable: " + e.Message);
             }
 
             return ret_row;
@@ -160,7 +160,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_DigitTable: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DigitTable: " + e.Message);
             }
 
             return RetTable;
@@ -194,7 +194,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Convert_Length_Ft2m: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Convert_Length_Ft2m: " + e.Message);
             }
 
             return ret_Value;
@@ -245,7 +245,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Convert_Length_m2Ft: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Convert_Length_m2Ft: " + e.Message);
             }
 
             return ret_Value;
@@ -282,7 +282,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "ChangePipeDiaUnit : " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "ChangePipeDiaUnit : " + e.Message);
             }
 
             return ret_value;
@@ -326,7 +326,7 @@ namespace ATW_System
             }
             catch (Exception e)
             {
-                SubMessageOut(1, "Get_DBTempDefaultWBT: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DBTempDefaultWBT: " + e.Message);
                 ret_value = -999;
             }
 
@@ -372,7 +372,7 @@ namespace ATW_System
             }
             catch (Exception e)
             {
-                SubMessageOut(1, "Get_WBTempDefaultDBT: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_WBTempDefaultDBT: " + e.Message);
                 ret_value = -999;
             }
 
@@ -397,7 +397,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_M_CapacityTable: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_CapacityTable: " + e.Message);
             }
 
             return RetTable;
@@ -495,7 +495,7 @@ namespace ATW_System
             }
             catch (Exception e)
             {
-                SubMessageOut(1, "Get_HeatingActCapacity: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_HeatingActCapacity: " + e.Message);
                 ret_value = false;
             }
 
@@ -609,7 +609,7 @@ namespace ATW_System
             }
             catch (Exception e)
             {
-                SubMessageOut(1, "Get_HeatingActCapacity: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_HeatingActCapacity: " + e.Message);
                 ret_value = false;
             }
 
@@ -641,7 +641,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_M_Outdoor: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Outdoor: " + e.Message);
             }
 
             return RetTable;
@@ -667,7 +667,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_M_Outdoor: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Outdoor: " + e.Message);
             }
 
             return RetTable;
@@ -696,7 +696,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_M_Outdoor: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Outdoor: " + e.Message);
             }
 
             return RetTable;
@@ -724,7 +724,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_M_Outdoor: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Outdoor: " + e.Message);
             }
 
             return RetTable;
@@ -747,7 +747,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_M_ATWComb: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_ATWComb: " + e.Message);
             }
 
             return RetTable;
@@ -770,7 +770,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_M_Series: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Series: " + e.Message);
             }
 
             return RetTable;
@@ -787,7 +787,7 @@ namespace ATW_System
                 SQLstr = "SELECT M_Language.Message" +
                     " FROM M_Series INNER JOIN M_Language ON M_Series.MsgNo = M_Language.Msg_No" +
                     " WHERE M_Series.Series_ID = {0}";
-                SQLstr = string.Format(SQLstr, (ps_Series_ID));
+                SQLstr = string.Format(SQLstr, ps_Series_ID);
 
                 int reccnt = executeSelectQuery(SQLstr, ref Table);
                 if (reccnt > 0) ret_value = Table.Rows[0]["Message"].ToString();
@@ -795,7 +795,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_SeriesName: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_SeriesName: " + e.Message);
             }
 
             return ret_value;
@@ -824,7 +824,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_M_Outdoor_Series_Type: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Outdoor_Series_Type: " + e.Message);
             }
 
             return RetTable;
@@ -847,7 +847,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_M_Type: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Type: " + e.Message);
             }
 
             return RetTable;
@@ -864,7 +864,7 @@ namespace ATW_System
                 SQLstr = "SELECT M_Language.Message" +
                     " FROM M_Type INNER JOIN M_Language ON M_Type.MsgNo = M_Language.Msg_No" +
                     " WHERE M_Type.Type_ID = {0}";
-                SQLstr = string.Format(SQLstr, (ps_Type_ID));
+                SQLstr = string.Format(SQLstr, ps_Type_ID);
 
                 int reccnt = executeSelectQuery(SQLstr, ref Table);
                 if (reccnt > 0) ret_value = Table.Rows[0]["Message"].ToString();
@@ -872,7 +872,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_TypeName: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_TypeName: " + e.Message);
             }
 
             return ret_value;
@@ -903,7 +903,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_M_Hydraulic: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Hydraulic: " + e.Message);
             }
 
             return RetTable;
@@ -929,7 +929,7 @@ namespace ATW_System
             }
             catch (System.Exception e)
             {
-                SubMessageOut(1, "Get_M_Tank: " + e.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_M_Tank: " + e.Message);
             }
 
             return RetTable;

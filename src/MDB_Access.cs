@@ -51,7 +51,7 @@ namespace ATW_System
             {
                 // Any failure, such as a missing file or a wrong password, is turned into -1 so
                 // that callers can branch on the return code instead of catching.
-                SubMessageOut(1, ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, ex.Message);
                 li_ret = -1;
             }
 
@@ -79,7 +79,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, @"Access Close Error " + ex.Message);
+                SubMessageOut((int)LTE_Message.Level.FatalError, @"Access Close Error " + ex.Message);
             }
             return;
         }
@@ -134,7 +134,7 @@ namespace ATW_System
                 }
                 catch (Exception ex)
                 {
-                    SubMessageOut(1, "DataTable initialize error[" + ex.Message + "]");
+                    SubMessageOut((int)LTE_Message.Level.FatalError, "DataTable initialize error[" + ex.Message + "]");
                     // If the old table cannot be reset, a new one takes its place so that the
                     // caller never gets null back.
                     po_DtTbl = null;
@@ -182,7 +182,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, " SelectSQL Error [" + ex.Message + "]");
+                SubMessageOut((int)LTE_Message.Level.FatalError, " SelectSQL Error [" + ex.Message + "]");
                 li_ret = -1;
             }
             // Runs on both success and failure. The table itself is returned to the caller and is
@@ -250,7 +250,7 @@ namespace ATW_System
             {
                 // The SQL text is included in the log so that a failing statement can be seen in
                 // full.
-                SubMessageOut(1, "executeQuery Err[" + ex.Message + "] : " + ps_Sql);
+                SubMessageOut((int)LTE_Message.Level.FatalError, "executeQuery Err[" + ex.Message + "] : " + ps_Sql);
                 li_ret = -1;
             }
 
@@ -288,7 +288,7 @@ namespace ATW_System
                 }
                 catch (Exception e)
                 {
-                    SubMessageOut(1, "Command Object release Error[" + e.Message + "]");
+                    SubMessageOut((int)LTE_Message.Level.FatalError, "Command Object release Error[" + e.Message + "]");
                 }
             }
 
@@ -304,7 +304,7 @@ namespace ATW_System
                 }
                 catch (Exception e)
                 {
-                    SubMessageOut(1, "Adaptor Object release Error[" + e.Message + "]");
+                    SubMessageOut((int)LTE_Message.Level.FatalError, "Adaptor Object release Error[" + e.Message + "]");
                 }
             }
 
@@ -342,7 +342,7 @@ namespace ATW_System
                 }
                 catch (Exception e)
                 {
-                    SubMessageOut(1, "Command Object release Error[" + e.Message + "]");
+                    SubMessageOut((int)LTE_Message.Level.FatalError, "Command Object release Error[" + e.Message + "]");
                 }
             }
 
@@ -358,7 +358,7 @@ namespace ATW_System
                 }
                 catch (Exception e)
                 {
-                    SubMessageOut(1, "Adptor Object release Error[" + e.Message + "]");
+                    SubMessageOut((int)LTE_Message.Level.FatalError, "Adptor Object release Error[" + e.Message + "]");
                 }
             }
 
@@ -374,7 +374,7 @@ namespace ATW_System
                 }
                 catch (Exception e)
                 {
-                    SubMessageOut(1, "Command Build Object release Error[" + e.Message + "]");
+                    SubMessageOut((int)LTE_Message.Level.FatalError, "Command Build Object release Error[" + e.Message + "]");
                 }
             }
 
@@ -420,7 +420,7 @@ namespace ATW_System
             }
             catch (Exception e)
             {
-                SubMessageOut(1, "get_AllTableNames Err[" + e.Message + "]");
+                SubMessageOut((int)LTE_Message.Level.FatalError, "get_AllTableNames Err[" + e.Message + "]");
                 po_Tbl = null;
             }
 
@@ -485,7 +485,7 @@ namespace ATW_System
             }
             catch (Exception e)
             {
-                SubMessageOut(1, "データテーブル初期化異常[" + e.Message + "]");
+                SubMessageOut((int)LTE_Message.Level.FatalError, "データテーブル初期化異常[" + e.Message + "]");
             }
 
             //------------------------------------------------------
@@ -545,7 +545,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Language: " + ex.Message);
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -580,7 +580,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Language: " + ex.Message);
                 ret = "";
             }
             //------------------------------------------------------
@@ -618,7 +618,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Language: " + ex.Message);
                 ret = "";
             }
             //------------------------------------------------------
@@ -655,7 +655,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Language: " + ex.Message);
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -691,7 +691,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Language: " + ex.Message);
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -722,7 +722,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Language: " + ex.Message);
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -757,7 +757,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Language: " + ex.Message);
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -789,7 +789,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Language: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Language: " + ex.Message);
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -824,7 +824,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Get_DataGridViewIndoor: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DataGridViewIndoor: " + ex.Message);
             }
 
 
@@ -856,7 +856,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Get_DataGridViewIndoor: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_DataGridViewIndoor: " + ex.Message);
             }
 
 
@@ -1054,7 +1054,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Make_CombBox: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Make_CombBox: " + ex.Message);
             }
             return;
         }
@@ -1118,7 +1118,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Make_CombBox2: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Make_CombBox2: " + ex.Message);
             }
             return retList;
         }
@@ -1195,7 +1195,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Make_RCCombBox: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Make_RCCombBox: " + ex.Message);
             }
 
         }
@@ -1240,7 +1240,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Make_RCCombBox: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Make_RCCombBox: " + ex.Message);
             }
 
         }
@@ -1293,7 +1293,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Make_MaterialCombBox: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Make_MaterialCombBox: " + ex.Message);
             }
 
         }
@@ -1353,7 +1353,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Make_MaterialCombBox: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Make_MaterialCombBox: " + ex.Message);
             }
 
         }
@@ -1384,7 +1384,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Default_Preference: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Default_Preference: " + ex.Message);
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -1421,7 +1421,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Preference: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Preference: " + ex.Message);
             }
             //------------------------------------------------------
             // 処理結果返信
@@ -1470,7 +1470,7 @@ namespace ATW_System
             }
             catch (Exception ex)
             {
-                SubMessageOut(1, "Get_Pref_EnrgySources: " + ex.Message.ToString());
+                SubMessageOut((int)LTE_Message.Level.FatalError, "Get_Pref_EnrgySources: " + ex.Message);
             }
             //------------------------------------------------------
             // 処理結果返信

@@ -1651,11 +1651,11 @@ namespace ATW_System
                     string ls_Tmp = "";
                     // The displayed tank name follows the Brand preference: 0 selects the _F name,
                     // 1 the _G name, and any other value the _X name.
-                    if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 0)
+                    if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)GC.iBrand.PELVITIA)
                     {
                         ls_Tmp = ldt_Work_Tank.Rows[0]["TankName_F"].ToString();
                     }
-                    else if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == 1)
+                    else if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)GC.iBrand.PELVITIA_General)
                     {
                         ls_Tmp = ldt_Work_Tank.Rows[0]["TankName_G"].ToString();
                     }
@@ -2671,10 +2671,10 @@ namespace ATW_System
             ldataSeries[3].SymbolStyle.Shape = C1.Win.C1Chart.SymbolShapeEnum.None;
 
 
-            int li_unit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[3]].ToString());
-            c1Chart1.ChartArea.AxisX.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(127) + "(" + Utils.Get_stringUnit(3, li_unit, 0) + ")"; ;
-            li_unit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[6]].ToString());
-            c1Chart1.ChartArea.AxisY.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(27) + "(" + Utils.Get_stringUnit(6, li_unit, 0) + ")";
+            int li_unit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[(int)enm_Preference.enm_Temperature]].ToString());
+            c1Chart1.ChartArea.AxisX.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(127) + "(" + Utils.Get_stringUnit((int)enm_Preference.enm_Temperature, li_unit, 0) + ")";
+            li_unit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[(int)enm_Preference.enm_Capacity]].ToString());
+            c1Chart1.ChartArea.AxisY.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(27) + "(" + Utils.Get_stringUnit((int)enm_Preference.enm_Capacity, li_unit, 0) + ")";
 
             c1Chart1.Legend.Visible = true;
             c1Chart1.Legend.Compass = C1.Win.C1Chart.CompassEnum.South;
@@ -2710,10 +2710,10 @@ namespace ATW_System
 
 
             // Like the heating chart, the cooling chart labels its axes with the preference units.
-            int li_unit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[3]].ToString());
-            c1Chart2.ChartArea.AxisX.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(127) + "(" + Utils.Get_stringUnit(3, li_unit, 0) + ")"; ;
-            li_unit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[6]].ToString());
-            c1Chart2.ChartArea.AxisY.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(27) + "(" + Utils.Get_stringUnit(6, li_unit, 0) + ")";
+            int li_unit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[(int)enm_Preference.enm_Temperature]].ToString());
+            c1Chart2.ChartArea.AxisX.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(127) + "(" + Utils.Get_stringUnit((int)enm_Preference.enm_Temperature, li_unit, 0) + ")";
+            li_unit = STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0][Utils._strPref[(int)enm_Preference.enm_Capacity]].ToString());
+            c1Chart2.ChartArea.AxisY.Text = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(27) + "(" + Utils.Get_stringUnit((int)enm_Preference.enm_Capacity, li_unit, 0) + ")";
 
             c1Chart2.Legend.Visible = true;
             c1Chart2.Legend.Compass = C1.Win.C1Chart.CompassEnum.South;
