@@ -374,8 +374,7 @@ namespace ATW_System
 			if (Utils._dtPrefernce.Rows[0]["District"] == DBNull.Value) {
 				using (Preference_Form f = new Preference_Form()) {
 					f.OpeningTabNo = 2;
-					DialogResult ret = f.ShowDialog();
-					if (ret == DialogResult.OK) {
+					if (f.ShowDialog() == DialogResult.OK) {
 						ClsSTC_GLB.STC_GLB.mgo_Dba.Ins_Preference();
 					}
 				}
@@ -833,7 +832,6 @@ namespace ATW_System
 			if (ret == DialogResult.No)
 				return;
 			else {
-				XMLFileAccess clsXFA = new XMLFileAccess();
 				string ls_FTP = Utils.PathCombine(Application.StartupPath, Utils._ATW_FTP);
 				if (System.IO.File.Exists(ls_FTP)) {
 					XMLFileAccess clsXML = new XMLFileAccess();
@@ -842,7 +840,7 @@ namespace ATW_System
 					Make_ArgXML(ls_Buf);
 					// The updater is started with the argument file, and this application exits so
 					// the updater can replace its files.
-					Process p = Process.Start(ls_FTP, Utils._ATWArg);
+					Process.Start(ls_FTP, Utils._ATWArg);
 					Utils._Status = 0;
 					Application.Exit();
 				}
@@ -911,10 +909,8 @@ namespace ATW_System
 			}
 			else if (li_Buf == 1) {
 				// メンテ
-				string ls_Mess = ClsSTC_GLB.STC_GLB.mgo_Dba.Get_Language(791);
 				UnderMaintenance_Form f_mente = new UnderMaintenance_Form();
-				string ls_Mente = Path.Combine(Application.StartupPath, Utils._MenteFile);
-				f_mente.MainteFile = ls_Mente;
+				f_mente.MainteFile = Path.Combine(Application.StartupPath, Utils._MenteFile);
 				f_mente.ShowDialog();
 			}
 			else {
@@ -932,7 +928,6 @@ namespace ATW_System
 		/// </summary>
 		private void MoveAndConnectMDB() {
 			XMLFileAccess clsXML = new XMLFileAccess();
-			FTP_Class clsFTP = new FTP_Class();
 			// The open database is closed first, because the copy below may overwrite the very
 			// .mdb file it uses.
 			ClsSTC_GLB.STC_GLB.mgo_Dba.MDB_Close();
@@ -997,7 +992,7 @@ namespace ATW_System
 			string ls_FPath = Path.GetDirectoryName(ps_zzzFile);
 			string ls_Extension = Path.GetExtension(ps_zzzFile);
 			if (ls_Extension.ToLower() == "." + enm_Extension.zzz.ToString()) {
-				List<string> ls_zip = clsXFA.UnZipFile(ps_zzzFile, ls_FPath, "");
+				clsXFA.UnZipFile(ps_zzzFile, ls_FPath, "");
 				string ls_ImgPath = Utils.PathCombine(Application.StartupPath, gs_pathImage);
 				if (Directory.Exists(ls_ImgPath)) {
 					// The old image folder is deleted completely before the move, because

@@ -15,8 +15,7 @@ namespace ATW_System
             // An empty string is returned when no row matches.
             string ls_result = "";
 
-            DataTable odt = new DataTable();
-            odt = STC_GLB.mgo_Dba.Get_Emitter_Info(pi_Emitter_Kind);
+            DataTable odt = STC_GLB.mgo_Dba.Get_Emitter_Info(pi_Emitter_Kind);
 
             if (odt.Rows.Count > 0)
             {
@@ -34,8 +33,7 @@ namespace ATW_System
         {
             List<string> golist_del_cntrllr_id = new List<string>();
 
-            DataTable odt_cntrllr = new DataTable();
-            odt_cntrllr = STC_GLB.mgo_Dba.Get_D_Controllers();
+            DataTable odt_cntrllr = STC_GLB.mgo_Dba.Get_D_Controllers();
 
             for (int i = 0; i < odt_cntrllr.Rows.Count; i++)
             {
@@ -61,8 +59,7 @@ namespace ATW_System
         {
             string ls_result = "";
 
-            DataTable odt_out = new DataTable();
-            odt_out = STC_GLB.mgo_Dba.Get_M_Outdoor_Series_Type(ps_Outdoor_ID);
+            DataTable odt_out = STC_GLB.mgo_Dba.Get_M_Outdoor_Series_Type(ps_Outdoor_ID);
 
             if (odt_out.Rows.Count > 0)
             {

@@ -26,7 +26,7 @@ namespace ATW_System
                     strSQL = "SELECT M_Tank.*, M_Language.Message FROM (M_Tank INNER JOIN M_TankType ON M_Tank.TankType = M_TankType.TankType) INNER JOIN M_Language ON M_TankType.Msg_No = M_Language.Msg_No Where TankID = {0}";
                     strSQL = string.Format(strSQL, SqlNumber(ps_TankID));
                 }
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 // The caller receives a copy, so releasing the working table does not affect the
                 // returned rows. If any step throws, the method returns null.
                 getDT = workDT.Copy();
@@ -87,7 +87,7 @@ namespace ATW_System
             {
                 strSQL = "SELECT * FROM M_Tank_AddOption Where TankID = {0}";
                 strSQL = string.Format(strSQL, SqlNumber(ps_TankID));
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -108,7 +108,7 @@ namespace ATW_System
             {
                 strSQL = "SELECT * FROM M_MDBDistrict WHERE District = {0}";
                 strSQL = string.Format(strSQL, pi_District);
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -128,7 +128,7 @@ namespace ATW_System
             try
             {
                 strSQL = " SELECT * FROM D_Project Where xIndex = 1";
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 getDT.TableName = "Project";
                 releaseDataTable(ref workDT);
@@ -154,7 +154,7 @@ namespace ATW_System
             try
             {
                 strSQL = " SELECT * FROM M_BrandControl";
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
 
@@ -211,7 +211,7 @@ namespace ATW_System
                 // Country and town codes are wrapped by StringAdd, not SqlNumber, because they are
                 // compared as text.
                 strSQL = string.Format(strSQL, StringAdd(ps_Country_Code));
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -254,7 +254,7 @@ namespace ATW_System
             {
                 strSQL = "SELECT * FROM M_Town WHERE Country_Code = {0} And Town_Code = {1}";
                 strSQL = string.Format(strSQL, StringAdd(ps_Country_Code), StringAdd(ps_Town_Code));
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -308,7 +308,7 @@ namespace ATW_System
                     strSQL = string.Format(strSQL, pi_CntrllrID);
                 }
 
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
 
@@ -332,7 +332,7 @@ namespace ATW_System
                 // with a null Message.
                 strSQL = " SELECT Message FROM M_Language RIGHT JOIN M_Controller_Spec ON M_Language.Msg_No = M_Controller_Spec.Msg_No WHERE CntrllrID = {0} ORDER BY M_Controller_Spec.DispOrder";
                 strSQL = string.Format(strSQL, pi_CntrllrID);
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -375,7 +375,7 @@ namespace ATW_System
             {
                 strSQL = "SELECT * FROM M_Controller_AddOption Where CntrllrID = {0}";
                 strSQL = string.Format(strSQL, pi_CntrllrID);
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -395,7 +395,7 @@ namespace ATW_System
             try
             {
                 strSQL = "SELECT M_MaterialList.*, M_Language.Message FROM M_MaterialList LEFT JOIN M_Language ON M_MaterialList.Msg_No = M_Language.Msg_No";
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -416,7 +416,7 @@ namespace ATW_System
             {
                 strSQL = "SELECT * FROM M_CultureInfo Where LCID = {0}";
                 strSQL = string.Format(strSQL, SqlNumber(ps_LCID));
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -437,7 +437,7 @@ namespace ATW_System
             {
                 strSQL = "SELECT * FROM M_Temperature WHERE Country_Code = {0} AND Town_Code = {1} Order By Month, Hour, subHour";
                 strSQL = string.Format(strSQL, StringAdd(ps_Country_Code), StringAdd(ps_Town_Code));
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -470,7 +470,7 @@ namespace ATW_System
                     strSQL = "SELECT * FROM M_Temperature WHERE Country_Code = {0} AND Town_Code = {1} And Month >= {2} And Month <= {3} Order By Month, Hour, subHour";
                     strSQL = string.Format(strSQL, StringAdd(ps_Country_Code), StringAdd(ps_Town_Code), pi_frmMnth, pi_toMnth);
                 }
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -507,7 +507,7 @@ namespace ATW_System
                 // Both query texts use the same argument order, so one Format call serves either
                 // branch.
                 strSQL = string.Format(strSQL, StringAdd(ps_Country_Code), StringAdd(ps_Town_Code), pi_StartMonth, pi_EndMonth);
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -528,7 +528,7 @@ namespace ATW_System
             {
                 strSQL = "SELECT * FROM M_Temp_MinMax WHERE Country_Code = {0} AND Town_Code = {1} ORDER BY M_Temp_MinMax.DispOrder";
                 strSQL = string.Format(strSQL, StringAdd(ps_Country_Code), StringAdd(ps_Town_Code));
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
 
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
@@ -616,7 +616,7 @@ namespace ATW_System
                 // The double goes through Utils.ConvertDecimalSeparator so that a culture with a
                 // comma decimal does not produce a comma inside the SQL number.
                 strSQL = string.Format(strSQL, StringAdd(ps_Country_Code), StringAdd(ps_Town_Code), Utils.ConvertDecimalSeparator(pd_Temp));
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
 
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
@@ -640,7 +640,7 @@ namespace ATW_System
                 strSQL = "SELECT * FROM M_DayOfWeek Where Month = {0}";
                 // The month text goes through SqlNumber, so a non-numeric month matches no rows.
                 strSQL = string.Format(strSQL, SqlNumber(ps_month));
-                int ret = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -707,13 +707,12 @@ namespace ATW_System
         {
             DataTable getDT = null;
             DataTable workDT = null;
-            int recCnt = 0;
             string strSQL = "";
 
             try
             {
                 strSQL = "SELECT * FROM M_Uoption_Class Order By Uoption_Class";
-                recCnt = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
                 // Blank rows are appended for new entries in an editor grid. An empty table starts
@@ -749,13 +748,12 @@ namespace ATW_System
         {
             DataTable getDT = null;
             DataTable workDT = null;
-            int recCnt = 0;
             string strSQL = "";
 
             try
             {
                 strSQL = "SELECT * FROM M_Uoption_Class";
-                recCnt = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
 
@@ -771,14 +769,13 @@ namespace ATW_System
         {
             DataTable getDT = null;
             DataTable workDT = null;
-            int recCnt = 0;
             string strSQL = "";
 
             try
             {
                 strSQL = "SELECT * FROM M_Uoption WHERE Uoption_Class = {0} Order By Uoption_Item";
                 strSQL = string.Format(strSQL, pi_Uoption_Class);
-                recCnt = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
                 if (pb_AddFlg)
@@ -812,13 +809,12 @@ namespace ATW_System
         {
             DataTable getDT = null;
             DataTable workDT = null;
-            int recCnt = 0;
             string strSQL = "";
 
             try
             {
                 strSQL = "SELECT * FROM M_Uoption";
-                recCnt = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
 
@@ -834,14 +830,13 @@ namespace ATW_System
         {
             DataTable getDT = null;
             DataTable workDT = null;
-            int recCnt = 0;
             string strSQL = "";
 
             try
             {
                 strSQL = "SELECT * FROM M_Uoption WHERE Uoption_Class = {0} And Uoption_Item = {1}";
                 strSQL = string.Format(strSQL, pi_Uoption_Class, pi_Uoption_Item);
-                recCnt = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -856,7 +851,6 @@ namespace ATW_System
         {
             DataTable getDT = null;
             DataTable workDT = null;
-            int recCnt = 0;
             string strSQL = "";
 
             try
@@ -864,7 +858,7 @@ namespace ATW_System
                 // This lists options whose class no longer exists in M_Uoption_Class, the orphaned
                 // rows.
                 strSQL = "SELECT M_Uoption.* FROM M_Uoption LEFT JOIN M_Uoption_Class ON M_Uoption.Uoption_Class = M_Uoption_Class.Uoption_Class WHERE M_Uoption_Class.Uoption_Class Is Null";
-                recCnt = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
 
@@ -908,7 +902,6 @@ namespace ATW_System
         {
             DataTable getDT = null;
             DataTable workDT = null;
-            int recCnt = 0;
             string strSQL = "";
 
             try
@@ -920,7 +913,7 @@ namespace ATW_System
                 strSQL = strSQL + "FROM ((((M_Outdoor LEFT JOIN M_ATWComb ON M_Outdoor.Outdoor_ID = M_ATWComb.Outdoor_ID) LEFT JOIN M_Type ON M_ATWComb.Type_ID = M_Type.Type_ID) ";
                 strSQL = strSQL + "LEFT JOIN M_Series ON M_ATWComb.Series_ID = M_Series.Series_ID) LEFT JOIN M_Language ON M_Type.MsgNo = M_Language.Msg_No) LEFT JOIN M_Language AS M_Language_1 ON M_Series.MsgNo = M_Language_1.Msg_No ";
                 strSQL = strSQL + "ORDER BY M_Outdoor.Outdoor_ID";
-                recCnt = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -935,7 +928,6 @@ namespace ATW_System
         {
             DataTable getDT = null;
             DataTable workDT = null;
-            int recCnt = 0;
             string strSQL = "";
 
             try
@@ -947,7 +939,7 @@ namespace ATW_System
                 strSQL = strSQL + "FROM ((((M_Hydraulic INNER JOIN M_ATWComb ON M_Hydraulic.Hydraulic_ID = M_ATWComb.Hydraulic_ID) INNER JOIN M_Type ON M_ATWComb.Type_ID = M_Type.Type_ID) ";
                 strSQL = strSQL + "INNER JOIN M_Series ON M_ATWComb.Series_ID = M_Series.Series_ID) INNER JOIN M_Language ON M_Type.MsgNo = M_Language.Msg_No) INNER JOIN M_Language AS M_Language_1 ON M_Series.MsgNo = M_Language_1.Msg_No ";
                 strSQL = strSQL + "ORDER BY M_Hydraulic.Hydraulic_ID";
-                recCnt = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }
@@ -962,7 +954,6 @@ namespace ATW_System
         {
             DataTable getDT = null;
             DataTable workDT = null;
-            int recCnt = 0;
             string strSQL = "";
 
             try
@@ -973,7 +964,7 @@ namespace ATW_System
                 // null.
                 strSQL = strSQL + "FROM (M_Tank LEFT JOIN M_TankType ON M_Tank.TankType = M_TankType.TankType) LEFT JOIN M_Language ON M_TankType.Msg_No = M_Language.Msg_No";
 
-                recCnt = executeSelectQuery(strSQL, ref workDT);
+                executeSelectQuery(strSQL, ref workDT);
                 getDT = workDT.Copy();
                 releaseDataTable(ref workDT);
             }

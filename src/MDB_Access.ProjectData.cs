@@ -17,7 +17,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -36,7 +35,7 @@ namespace ATW_System
 				// or either language message is left out of the list entirely.
 				ls_SQL += "      INNER JOIN M_Language AS M_Language_1 ON M_Type.MsgNo = M_Language_1.Msg_No ";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				// The copy detaches the result from tempTbl, so releasing tempTbl on the next line
 				// does not affect the table handed back.
@@ -55,7 +54,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -70,7 +68,7 @@ namespace ATW_System
 				ls_SQL += "      INNER JOIN M_Language AS M_Language_1 ON M_Type.MsgNo=M_Language_1.Msg_No) ";
 				ls_SQL += "      INNER JOIN M_Hydraulic ON M_ATWComb.Hydraulic_ID=M_Hydraulic.Hydraulic_ID";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -95,7 +93,7 @@ namespace ATW_System
 
 				ls_SQL = string.Format(ls_SQL, pi_Kind);
 
-				int affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -122,7 +120,7 @@ namespace ATW_System
 			{
 				ls_SQL = "SELECT * FROM D_Estination";
 
-				int affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -143,7 +141,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -151,7 +148,7 @@ namespace ATW_System
 
 				ls_SQL = string.Format(ls_SQL, pi_Emitter_Kind);
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -168,7 +165,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -177,7 +173,7 @@ namespace ATW_System
 
 				ls_SQL = string.Format(ls_SQL, pi_Emitter_Kind);
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -194,7 +190,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -202,7 +197,7 @@ namespace ATW_System
 
 				ls_SQL = string.Format(ls_SQL, pi_Idx);
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -221,13 +216,12 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
 				ls_SQL = " SELECT * FROM D_Controllers";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -248,7 +242,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -264,7 +257,7 @@ namespace ATW_System
 
 				ls_SQL = string.Format(ls_SQL, pi_Kind);
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -295,7 +288,7 @@ namespace ATW_System
 				ls_SQL += " AND M_Controller.Draw_Kind = {0}";
 
 				ls_SQL = string.Format(ls_SQL, Draw_Kind);
-				int affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
 			}
@@ -311,7 +304,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -337,7 +329,7 @@ namespace ATW_System
 
 				ls_SQL = string.Format(ls_SQL, li_ATW_ID);
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -354,7 +346,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -382,7 +373,7 @@ namespace ATW_System
 
 				ls_SQL = string.Format(ls_SQL, pi_Cntrllr_Kind);
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);					
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 				
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -399,7 +390,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -409,7 +399,7 @@ namespace ATW_System
 				ls_SQL += " FROM D_UserOption INNER JOIN M_Uoption ON (D_UserOption.Uoption_Item = M_Uoption.Uoption_Item) ";
 				ls_SQL += "      AND (D_UserOption.Uoption_Class = M_Uoption.Uoption_Class)";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -428,7 +418,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -436,7 +425,7 @@ namespace ATW_System
 				ls_SQL += " (D_UserOption INNER JOIN M_Uoption ON (D_UserOption.Uoption_Item = M_Uoption.Uoption_Item) AND (D_UserOption.Uoption_Class = M_Uoption.Uoption_Class))";
 				ls_SQL += " INNER JOIN M_Uoption_Class ON M_Uoption.Uoption_Class = M_Uoption_Class.Uoption_Class";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -455,14 +444,13 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
 				ls_SQL = "SELECT * FROM D_BasicInfo Where xIndex = {0}";
 				ls_SQL = string.Format(ls_SQL, pi_idx);
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -483,7 +471,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -493,7 +480,7 @@ namespace ATW_System
 
 				ls_SQL = "SELECT * FROM D_Operator Where xIndex <= 5 Order By xIndex";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -513,7 +500,6 @@ namespace ATW_System
 
 			System.Data.DataTable tempTbl = null;	
 
-			int affectedRow = 0;
 			try
 			{
 				
@@ -535,7 +521,7 @@ namespace ATW_System
 						// Estimation off.
 						ls_SQL = string.Format(ls_SQL, i, false);
 
-						affectedRow = this.executeQuery(ls_SQL);
+						this.executeQuery(ls_SQL);
 					}
 				}
 				this.releaseDataTable(ref tempTbl);
@@ -553,13 +539,12 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
 				ls_SQL = "SELECT * FROM D_Est_Out_PWD Order By User_Index";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -579,13 +564,12 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
 				ls_SQL = "SELECT * FROM D_Est_Lock";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -607,7 +591,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -615,7 +598,7 @@ namespace ATW_System
 				
 				ls_SQL = string.Format(ls_SQL, pi_User_Index);
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -634,13 +617,12 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
 				ls_SQL = "SELECT * FROM D_Est_DispInfo";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -661,7 +643,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -669,7 +650,7 @@ namespace ATW_System
 				
 				ls_SQL = string.Format(ls_SQL, ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_ItemNo));
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -686,13 +667,12 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
 				ls_SQL = "SELECT * FROM D_Est_UnitPrice Order by Material_Kind, Unit_ID";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -713,14 +693,13 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
 				ls_SQL = "SELECT * FROM D_Est_UnitPrice WHERE Material_Kind = {0} Order By Unit_ID";
 				ls_SQL = string.Format(ls_SQL, pi_Material_Kind);
 				
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -737,7 +716,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -745,7 +723,7 @@ namespace ATW_System
 				
 				ls_SQL = string.Format(ls_SQL, pi_Material_Kind, this.StringAdd(ps_Unit_ID));
 				
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -762,7 +740,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -777,7 +754,7 @@ namespace ATW_System
 				ls_SQL += ls_UP + ls_DR + ls_DA + ls_PR;
 				ls_SQL += " FROM D_Est_UnitPrice";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -794,13 +771,12 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
 				ls_SQL = "SELECT * FROM D_Est_Header_Footer";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -830,7 +806,7 @@ namespace ATW_System
 				if(pi_Cntrl > 0)	ls_SQL += " Where Material_Kind > 0";
 				else if(pi_Cntrl < 0) ls_SQL += " Where Material_Kind < 0";
 
-				int affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -875,13 +851,12 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
 				ls_SQL = " SELECT * FROM D_Update";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -900,13 +875,12 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
 				ls_SQL = "SELECT * FROM T_HP_AddCapa";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -952,7 +926,7 @@ namespace ATW_System
 					ls_SQL = string.Format(ls_SQL, ls_TableName);
 				}
 
-				int affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -984,7 +958,7 @@ namespace ATW_System
 
 				ls_SQL = string.Format(ls_SQL, ls_TableName, ClsSTC_GLB.STC_GLB.Cnvrt_int(0, ps_ATW_ID));
 
-				int affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -1001,7 +975,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -1010,7 +983,7 @@ namespace ATW_System
 				// defined.
 				ls_SQL = "SELECT * FROM T_Temperature Order By Year, Month, Day, Hour";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -1027,14 +1000,13 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
 				ls_SQL = "SELECT * FROM T_Temperature Where Year = {0} And Month = {1} And Day = {2} And Hour = {3}";
 				ls_SQL = string.Format(ls_SQL, pi_Year, pi_Month, pi_Day, pi_Hour);
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -1051,13 +1023,12 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
 				ls_SQL = "SELECT * FROM T_LayoutMaterialList";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -1076,13 +1047,12 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
 				ls_SQL = "SELECT * FROM T_temperature";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);
@@ -1099,7 +1069,6 @@ namespace ATW_System
 			DataTable dt = null;
 			DataTable tempTbl = null;
 
-			int affectedRow = 0;
 			string ls_SQL = "";
 			try
 			{
@@ -1108,7 +1077,7 @@ namespace ATW_System
 				// back empty.
 				ls_SQL = "SELECT Month, Hour, Max(Temperature) AS Max_Temp, Min(Temperature) AS Min_Temp FROM T_temperature GROUP BY Month, Hour";
 
-				affectedRow = this.executeSelectQuery(ls_SQL, ref tempTbl);
+				this.executeSelectQuery(ls_SQL, ref tempTbl);
 
 				dt = tempTbl.Copy();
 				this.releaseDataTable(ref tempTbl);

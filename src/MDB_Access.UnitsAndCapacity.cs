@@ -31,7 +31,7 @@ namespace ATW_System
                     SQLstr = "SELECT * FROM Pref_DayOfWeek WHERE Kind < 0";
                 }
 
-                int reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 // On failure the exception is logged and null is returned, so callers must check
                 // for null.
                 RetTable = Table.Copy();
@@ -65,7 +65,7 @@ namespace ATW_System
                 SQLstr = "SELECT * FROM Pref_DayOfWeek WHERE DayOfWeek = {0} And Kind > 0";
                 SQLstr = string.Format(SQLstr, ps_DayOfWeek);
 
-                int reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
 
                 foreach (DataRow row in Table.Rows)
                 {
@@ -89,14 +89,13 @@ namespace ATW_System
         {
             DataTable Table = null;
             DataTable RetTable = null;
-            int reccnt = 0;
             string SQLstr = "";
 
             try
             {
                 SQLstr = " SELECT PrefKind,  Unit_CD, xLength, DecimalDigit From M_Digit";
 
-                reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 RetTable = Table.Copy();
                 releaseDataTable(ref Table);
             }
@@ -146,7 +145,6 @@ namespace ATW_System
         {
             DataTable Table = null;
             DataTable RetTable = null;
-            int reccnt = 0;
             string SQLstr = "";
 
             try
@@ -154,7 +152,7 @@ namespace ATW_System
                 SQLstr = " SELECT xIndex, Unit_CD, SubUnit_CD, MaxValue, MinValue From M_Digit_MaxMin Where DispNo = {0} And GroupNO = {1}";
                 SQLstr = string.Format(SQLstr, pi_DispNo, pi_GroupNO);
 
-                reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 RetTable = Table.Copy();
                 releaseDataTable(ref Table);
             }
@@ -272,7 +270,7 @@ namespace ATW_System
                 else SQLstr += " WHERE PPDia_mm = {0}";
                 SQLstr = string.Format(SQLstr, StringAdd(ps_PPDia));
 
-                int reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 if (Table.Rows.Count > 0)
                 {
                     if (pi_Kind == 1) ret_value = Table.Rows[0]["PPDia_mm"].ToString();
@@ -391,7 +389,7 @@ namespace ATW_System
                 SQLstr = "SELECT * FROM {0}";
                 SQLstr = string.Format(SQLstr, ps_TblName);
 
-                int reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 RetTable = Table.Copy();
                 releaseDataTable(ref Table);
             }
@@ -635,7 +633,7 @@ namespace ATW_System
                     SQLstr = string.Format(SQLstr, ps_OutdoorID);
                 }
 
-                int reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 RetTable = Table.Copy();
                 releaseDataTable(ref Table);
             }
@@ -661,7 +659,7 @@ namespace ATW_System
                     " WHERE M_ATWComb.Type_ID = {0} AND M_ATWComb.Series_ID = {1} AND M_Outdoor.PS = {2}";
                 SQLstr = string.Format(SQLstr, ps_Type_ID, ps_Series_ID, StringAdd(ps_PS));
 
-                int reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 RetTable = Table.Copy();
                 releaseDataTable(ref Table);
             }
@@ -690,7 +688,7 @@ namespace ATW_System
                     "       AND M_ATWComb.Outdoor_ID = {2} AND M_Outdoor.PS = {3}";
                 SQLstr = string.Format(SQLstr, ps_Type_ID, ps_Series_ID, ps_Outdoor_ID, StringAdd(ps_PS));
 
-                int reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 RetTable = Table.Copy();
                 releaseDataTable(ref Table);
             }
@@ -718,7 +716,7 @@ namespace ATW_System
                     " WHERE M_ATWComb.ATW_ID = {0}";
                 SQLstr = string.Format(SQLstr, ps_ATW_ID);
 
-                int reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 RetTable = Table.Copy();
                 releaseDataTable(ref Table);
             }
@@ -741,7 +739,7 @@ namespace ATW_System
                 SQLstr = "SELECT * FROM M_ATWComb WHERE ATW_ID = {0}";
                 SQLstr = string.Format(SQLstr, ps_ATW_ID);
 
-                int reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 RetTable = Table.Copy();
                 releaseDataTable(ref Table);
             }
@@ -764,7 +762,7 @@ namespace ATW_System
                 SQLstr = "SELECT * FROM M_Series WHERE Series_ID = {0}";
                 SQLstr = string.Format(SQLstr, ps_Series_ID);
 
-                int reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 RetTable = Table.Copy();
                 releaseDataTable(ref Table);
             }
@@ -818,7 +816,7 @@ namespace ATW_System
                     " WHERE (((M_ATWComb.Outdoor_ID) = {0}))";
                 SQLstr = string.Format(SQLstr, ps_Outdoor_ID);
 
-                int reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 RetTable = Table.Copy();
                 releaseDataTable(ref Table);
             }
@@ -841,7 +839,7 @@ namespace ATW_System
                 SQLstr = "SELECT * FROM M_Type WHERE Type_ID = {0}";
                 SQLstr = string.Format(SQLstr, ps_Type_ID);
 
-                int reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 RetTable = Table.Copy();
                 releaseDataTable(ref Table);
             }
@@ -897,7 +895,7 @@ namespace ATW_System
                     SQLstr = string.Format(SQLstr, ps_Hydraulic_ID);
                 }
 
-                int reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 RetTable = Table.Copy();
                 releaseDataTable(ref Table);
             }
@@ -923,7 +921,7 @@ namespace ATW_System
                 SQLstr = string.Format(SQLstr, ps_TankType, Utils.ConvertDecimalSeparator(
                     STC_GLB.Cnvrt_Double(ps_Tank_Volume)));
 
-                int reccnt = executeSelectQuery(SQLstr, ref Table);
+                executeSelectQuery(SQLstr, ref Table);
                 RetTable = Table.Copy();
                 releaseDataTable(ref Table);
             }

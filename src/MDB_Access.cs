@@ -536,7 +536,7 @@ namespace ATW_System
             {
                 ls_Sql = "SELECT * FROM M_Language Order By Msg_No";
 
-                int iret = this.executeSelectQuery(ls_Sql, ref mo_Tbl);
+                this.executeSelectQuery(ls_Sql, ref mo_Tbl);
                 // The copy is made before releaseDataTable runs, because that call clears and
                 // disposes mo_Tbl.
                 ret = mo_Tbl.Copy();
@@ -648,7 +648,7 @@ namespace ATW_System
 
                 ls_Sql = string.Format(ls_Sql, pi_DispNo, pi_Kind, pi_GroupNO, pi_xIndex);//ここは初期送信データも含まれるので。
 
-                int iret = this.executeSelectQuery(ls_Sql, ref mo_Tbl);
+                this.executeSelectQuery(ls_Sql, ref mo_Tbl);
                 ret = mo_Tbl.Copy();
                 this.releaseDataTable(ref mo_Tbl);
 
@@ -684,7 +684,7 @@ namespace ATW_System
 
                 ls_Sql = string.Format(ls_Sql, pi_DispNo, pi_Kind, pi_GroupNO);//ここは初期送信データも含まれるので。
 
-                int iret = this.executeSelectQuery(ls_Sql, ref mo_Tbl);
+                this.executeSelectQuery(ls_Sql, ref mo_Tbl);
                 ret = mo_Tbl.Copy();
                 this.releaseDataTable(ref mo_Tbl);
 
@@ -715,7 +715,7 @@ namespace ATW_System
 
                 ls_Sql = string.Format(ls_Sql, pi_DispNo, pi_Kind, pi_GroupNO);//ここは初期送信データも含まれるので。
 
-                int iret = this.executeSelectQuery(ls_Sql, ref mo_Tbl);
+                this.executeSelectQuery(ls_Sql, ref mo_Tbl);
                 ret = mo_Tbl.Copy();
                 this.releaseDataTable(ref mo_Tbl);
 
@@ -782,7 +782,7 @@ namespace ATW_System
 
 
 
-                int iret = this.executeSelectQuery(ls_Sql, ref mo_Tbl);
+                this.executeSelectQuery(ls_Sql, ref mo_Tbl);
                 ret = mo_Tbl.Copy();
                 this.releaseDataTable(ref mo_Tbl);
 
@@ -837,7 +837,6 @@ namespace ATW_System
         {
             DataTable mo_Tbl = null;
             DataTable mo_Tbl2 = null;
-            int li_ret = 0;
             string ls_Sql = "";
 
             try
@@ -848,7 +847,7 @@ namespace ATW_System
 
                 ls_Sql = string.Format(ls_Sql, pi_dispNo, pi_Kind, pi_GrNo, pi_Index);//ここは初期送信データも含まれるので。
 
-                li_ret = this.executeSelectQuery(ls_Sql, ref mo_Tbl);
+                this.executeSelectQuery(ls_Sql, ref mo_Tbl);
 
                 mo_Tbl2 =mo_Tbl.Copy();
                 this.releaseDataTable(ref mo_Tbl);
@@ -1140,7 +1139,6 @@ namespace ATW_System
             DataTable mo_Tbl = null;
             DataTable mo_Tbl2 = null;
             string ls_Sql = "";
-            int li_ret = 0;
 
             try
             {
@@ -1155,7 +1153,7 @@ namespace ATW_System
                                         + "INDR_Type = {1} ORDER BY M_RCType.DispOrder";
                     ls_Sql = string.Format(ls_Sql, StringAdd(ps_Para[0]), NumberAdd(ps_Para[1]));
 
-                    li_ret = this.executeSelectQuery(ls_Sql, ref mo_Tbl);
+                    this.executeSelectQuery(ls_Sql, ref mo_Tbl);
                 }
                 else
                 {
@@ -1167,7 +1165,7 @@ namespace ATW_System
                                         + "ORDER BY M_RCType.DispOrder";
                     ls_Sql = string.Format(ls_Sql, StringAdd(ps_Para[0]), NumberAdd(ps_Para[1]), NumberAdd(ps_Para[2]));
 
-                    li_ret = this.executeSelectQuery(ls_Sql, ref mo_Tbl);
+                    this.executeSelectQuery(ls_Sql, ref mo_Tbl);
 
                     // The key lets Rows.Find look up a row by RC type. It throws if the query
                     // returns the same RC type twice.
@@ -1175,7 +1173,7 @@ namespace ATW_System
 
                     ls_Sql = "SELECT RC_Type FROM M_RCNoCnctType WHERE Series = {0} AND INDR_Type = {1} AND INDR_Model = {2}";
                     ls_Sql = string.Format(ls_Sql, StringAdd(ps_Para[0]), NumberAdd(ps_Para[1]), NumberAdd(ps_Para[2]));
-                    li_ret = this.executeSelectQuery(ls_Sql, ref mo_Tbl2);
+                    this.executeSelectQuery(ls_Sql, ref mo_Tbl2);
                     // RC types listed as not connectable for this exact model are removed from the
                     // list before it is bound.
                     foreach (DataRow row in mo_Tbl2.Rows)
@@ -1258,7 +1256,6 @@ namespace ATW_System
         /// -----------------------------------------------------------------------------------
         public void Make_MaterialCombBox(ComboBox cmb)
         {
-            CommonModule mcls_Com = new CommonModule();
             DataTable mo_Tbl = null;
             string ls_Sql = "";
             int li_ret = 0;
@@ -1299,7 +1296,6 @@ namespace ATW_System
         }
         public void Make_MaterialCombBox(ComboBox cmb, string[] ps_Para)
         {
-            CommonModule mcls_Com = new CommonModule();
             DataTable mo_Tbl = null;
             string ls_Sql = "";
             int li_ret = 0;
@@ -1377,7 +1373,7 @@ namespace ATW_System
                 // (Get_Preference) holds the current ones.
                 ls_Sql = "SELECT * FROM Preference WHERE xIndex = -1";
 
-                int iret = this.executeSelectQuery(ls_Sql, ref mo_Tbl);
+                this.executeSelectQuery(ls_Sql, ref mo_Tbl);
                 ret = mo_Tbl.Copy();
                 this.releaseDataTable(ref mo_Tbl);
 
@@ -1402,17 +1398,15 @@ namespace ATW_System
         /// -----------------------------------------------------------------------------------
         public DataTable Get_Preference()
         {
-            DataTable ret = null;
             DataTable mo_Tbl = null;
             DataTable mo_Tbl2 = null;
-            int li_ret = 0;
 
             string ls_Sql = "";
             try
             {
                 ls_Sql = "SELECT * FROM Preference WHERE xIndex = 1";
 
-                li_ret = this.executeSelectQuery(ls_Sql, ref mo_Tbl);
+                this.executeSelectQuery(ls_Sql, ref mo_Tbl);
                 // The copy is made before the release. Returns null only when an exception occurs;
                 // when the row is missing, it returns an empty table.
                 mo_Tbl2 = mo_Tbl.Copy();
@@ -1459,7 +1453,7 @@ namespace ATW_System
                 {
                     ls_Sql = "SELECT * FROM Pref_EnrgySources WHERE Kind < 0";
                 }
-                int iret = this.executeSelectQuery(ls_Sql, ref mo_Tbl);
+                this.executeSelectQuery(ls_Sql, ref mo_Tbl);
                 ret = mo_Tbl.Copy();
                 this.releaseDataTable(ref mo_Tbl);
 

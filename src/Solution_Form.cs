@@ -2078,7 +2078,6 @@ namespace ATW_System
         /// </summary>
         private bool Check_InputData()
         {
-            bool lb_Res = true;
             string ls_Message;
 
 
@@ -2142,7 +2141,7 @@ namespace ATW_System
                 }
             }
 
-            return lb_Res;
+            return true;
         }
 
         #endregion
@@ -2951,14 +2950,13 @@ namespace ATW_System
         /// </summary>
         private void NumericTextBoxFormatatEmitterChange(int pi_Emitter_Kind)
         {
-            int li_Indr_Devices = pi_Emitter_Kind;
             int li_GroupNo = 3;
 
             NmTxtDigit nmTDigit = new NmTxtDigit(2, li_GroupNo);
 
             for (int i = 4; i <= 7; i++)
             {
-                nmTDigit.Do_DigitFormat(enm_Preference.enm_Temperature, li_Indr_Devices, i);
+                nmTDigit.Do_DigitFormat(enm_Preference.enm_Temperature, pi_Emitter_Kind, i);
                 NumericTextBox(i).MaxLength = nmTDigit.MaxLength;
                 NumericTextBox(i).DecimalPlace = nmTDigit.decimalDigit;
                 NumericTextBox(i).MaxValue = nmTDigit.maxVal;
@@ -3049,8 +3047,7 @@ namespace ATW_System
         //NumericTextBoxValidated
         private void nmTextBox_Validated(object sender, EventArgs e)
         {
-            NmTextBox lnmT = ((NmTextBox)sender);
-            Check_FTTempHiLow(lnmT);
+            Check_FTTempHiLow((NmTextBox)sender);
         }
 
         //NumericTextBoxAfterInput
