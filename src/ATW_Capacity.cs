@@ -29,8 +29,6 @@ namespace ATW_System
         // bins with the tariff of each bin; the T_HP_Add tables keep no cost.
         private Dictionary<int, double>[] gd_EnCost = { new Dictionary<int, double>(), new Dictionary<int, double>() };
 
-        public ATW_Capacity() { }
-
         #region "Load"
         /// <summary>
         /// One row per 1 K from the coldest outdoor temperature up to the zero-load temperature:

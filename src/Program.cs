@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
-using ATW_System;
 
 namespace ATW_System
 {
