@@ -7,7 +7,6 @@ using System.Globalization;
 using System.IO;
 using Ionic.Zip;
 using System.Windows.Forms;
-using System.IO.Ports;
 
 namespace ATW_System
 {

@@ -1,10 +1,8 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using STC_GLB = ClsSTC_GLB.STC_GLB;
-using System.Text;
 
 namespace ATW_System
 {
