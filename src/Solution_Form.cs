@@ -1646,22 +1646,22 @@ namespace ATW_System
                 if (ldt_Work_Tank.Rows.Count > 0)
                 {
                     gs_TankID = ldt_Work_Tank.Rows[0]["TankID"].ToString();
-                    string ls_Tmp = "";
+                    string ls_TankName = "";
                     // The displayed tank name follows the Brand preference: 0 selects the _F name,
                     // 1 the _G name, and any other value the _X name.
                     if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)GC.iBrand.PELVITIA)
                     {
-                        ls_Tmp = ldt_Work_Tank.Rows[0]["TankName_F"].ToString();
+                        ls_TankName = ldt_Work_Tank.Rows[0]["TankName_F"].ToString();
                     }
                     else if (STC_GLB.Cnvrt_int(0, Utils._dtPrefernce.Rows[0]["Brand"].ToString()) == (int)GC.iBrand.PELVITIA_General)
                     {
-                        ls_Tmp = ldt_Work_Tank.Rows[0]["TankName_G"].ToString();
+                        ls_TankName = ldt_Work_Tank.Rows[0]["TankName_G"].ToString();
                     }
                     else
                     {
-                        ls_Tmp = ldt_Work_Tank.Rows[0]["TankName_X"].ToString();
+                        ls_TankName = ldt_Work_Tank.Rows[0]["TankName_X"].ToString();
                     }
-                    lbl_TankModel.Text = ls_Tmp;
+                    lbl_TankModel.Text = ls_TankName;
                 }
 
 
